@@ -1,0 +1,9 @@
+using System.Xml.Serialization;
+
+namespace EltaVik.SigmaDrawerStyle;
+
+public class InNameStyle
+{
+	[XmlAttribute]
+	public int Value { get; set; } = 268632064;
+}
