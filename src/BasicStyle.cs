@@ -747,4 +747,10 @@ namespace EltaVik.SigmaDrawerStyle
     /// </summary>
     /// <param name="item">节点颜色</param>
     public delegate void ItemColorChangedEventHandler(GradientColorItem item);
+
+    /// <summary>
+    /// 颜色应用到图件时执行委托
+    /// </summary>
+    /// <param name="colors">节点颜色及Z值范围</param>
+    public delegate void DrawerUpdateEventHandler(GradientColors colors);
 }

@@ -175,7 +175,7 @@ namespace EltaVik.SigmaDrawerStyle
             // that wins.
             get
             {
-                _TextFont = System.Drawing.Font.FromLogFont(NameFont);
+                _TextFont = EltaVikDrawLib.LogFontConverter.convert(NameFont);
                 return _TextFont;
             }
             set
@@ -243,7 +243,7 @@ namespace EltaVik.SigmaDrawerStyle
         [Description("颜色")]
         [XmlIgnore]
         [TypeConverter(typeof(BaseCollectionConverter))]
-        [Editor("EltaVik.SigmaDrawerStyle.PropertyEditorGradientColor, SigmaDrawerStyle", typeof(System.Drawing.Design.UITypeEditor))]
+        [Editor("EltaVik.SigmaDrawerStyle.PropertyEditorGradientColor, EltaVik.SigmaDrawerStyle", typeof(System.Drawing.Design.UITypeEditor))]
         public EltaVik.SigmaDrawerUtil.GradientColors EffectColor
         {
             get

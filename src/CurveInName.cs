@@ -91,7 +91,7 @@ public class CurveInName : CurveView
 		{
 			// Rebuilt from NameFont on every read, so NameFont is the only stored state and
 			// _TextFont is just the last returned instance.
-			_TextFont = Font.FromLogFont(NameFont);
+			_TextFont = LogFontConverter.convert(NameFont);
 			return _TextFont;
 		}
 		set
@@ -364,8 +364,8 @@ public class CurveInName : CurveView
 	{
 		get
 		{
-			// PLINE_SMOOTH_HEAD set means round caps; clear means flat.
-			return (!hasLineType(LineType.PLINE_SMOOTH_HEAD)) ? CurveCap.Flat : CurveCap.Round;
+			// PLINE_SMOOTH_HEAD set means round caps; clear means square.
+			return (!hasLineType(LineType.PLINE_SMOOTH_HEAD)) ? CurveCap.Square : CurveCap.Round;
 		}
 		set
 		{

@@ -123,7 +123,7 @@ public class CurveInNameAny : CurveView
 	[Category("\t\t\t文字")]
 	[DisplayName("步长")]
 	[PropertyOrder(4)]
-	[TypeConverter(typeof(CurveNameLineTypeConverter))]
+	[TypeConverter(typeof(PropertyDoubleConverter))]
 	[Browsable(true)]
 	public double Step
 	{
@@ -141,7 +141,7 @@ public class CurveInNameAny : CurveView
 	[Category("\t\t\t文字")]
 	[DisplayName("偏移")]
 	[PropertyOrder(5)]
-	[TypeConverter(typeof(CurveNameLineTypeConverter))]
+	[TypeConverter(typeof(PropertyDoubleConverter))]
 	public double Offset
 	{
 		get
@@ -206,7 +206,7 @@ public class CurveInNameAny : CurveView
 	[Category("\t\t线属性")]
 	[DisplayName("宽度")]
 	[PropertyOrder(8)]
-	[TypeConverter(typeof(CurveNameLineTypeConverter))]
+	[TypeConverter(typeof(PropertyDoubleConverter))]
 	public double Width
 	{
 		get
@@ -287,7 +287,7 @@ public class CurveInNameAny : CurveView
 	{
 		get
 		{
-			return (!hasLineType(LineType.PLINE_SMOOTH_HEAD)) ? CurveCap.Flat : CurveCap.Round;
+			return (!hasLineType(LineType.PLINE_SMOOTH_HEAD)) ? CurveCap.Square : CurveCap.Round;
 		}
 		set
 		{

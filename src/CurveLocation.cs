@@ -110,7 +110,7 @@ namespace EltaVik.SigmaDrawerStyle
             {
                 // Rebuilt from FontStyle on every read, so the grid always shows the serialized
                 // font and _TextFont only caches the last result.
-                _TextFont = System.Drawing.Font.FromLogFont(FontStyle);
+                _TextFont = LogFontConverter.convert(FontStyle);
                 return _TextFont;
             }
             set

@@ -157,7 +157,7 @@ namespace EltaVik.SigmaDrawerStyle
             get
             {
                 // Rebuilt from FontStyle on each read; FontStyle is the value that is saved.
-                _TextFont = System.Drawing.Font.FromLogFont(FontStyle);
+                _TextFont = LogFontConverter.convert(FontStyle);
                 return _TextFont;
             }
             set

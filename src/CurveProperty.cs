@@ -216,8 +216,8 @@ namespace EltaVik.SigmaDrawerStyle
         public CurveCap CurveLineCap
         {
             // Only the PLINE_SMOOTH_HEAD bit is used: a set bit shows as a round cap and a clear
-            // bit as a flat cap.
-            get => hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_SMOOTH_HEAD) ? CurveCap.Round : CurveCap.Flat;
+            // bit as a square cap.
+            get => hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_SMOOTH_HEAD) ? CurveCap.Round : CurveCap.Square;
             set
             {
                 if (value == CurveCap.Round)
@@ -403,7 +403,7 @@ namespace EltaVik.SigmaDrawerStyle
         public int Alpha
         {
             get => alpha;
-            set => alpha = Math.Clamp(value, 0, 255);
+            set => alpha = Math.Max(0, Math.Min(255, value));
         }
 
         /// <summary>

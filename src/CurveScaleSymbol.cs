@@ -3,7 +3,6 @@ using System.ComponentModel.Design;
 using System.Xml.Serialization;
 using System.Drawing;
 using System.Drawing.Design;
-using EltaVik.SigmaDrawerDLL;
 using SymbolLibInterface;
 using SigmaDrawerStyle;
 

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using EltaVik.SigmaDrawerStyle.Converter;
 using System.Drawing.Design;
-using EltaVik.SigmaDrawerDLL;
 
 namespace EltaVik.SigmaDrawerStyle
 {

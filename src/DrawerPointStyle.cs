@@ -218,7 +218,7 @@ namespace EltaVik.SigmaDrawerStyle
             {
                 // A new Font is built from FontStyle on every read, so FontStyle is the only
                 // stored state. Setting the property converts the Font back into FontStyle.
-                textFont = Font.FromLogFont(this.FontStyle);
+                textFont = LogFontConverter.convert(this.FontStyle);
                 return textFont;
             }
             set
@@ -695,7 +695,7 @@ namespace EltaVik.SigmaDrawerStyle
         {
             get
             {
-                textZFont = Font.FromLogFont(this.FontStyleZ);
+                textZFont = LogFontConverter.convert(this.FontStyleZ);
                 return textZFont;
             }
             set
@@ -949,7 +949,8 @@ namespace EltaVik.SigmaDrawerStyle
         public virtual DrawerPointStyle DeserialXml(string xml)
         {
             XmlSerializer serializer = new XmlSerializer(this.GetType());
-            using (StringReader sr = new StringReader(xml))
+            // A byte-order mark that Encoding.Default may have left at the start is not XML.
+            using (StringReader sr = new StringReader(xml.TrimStart('\uFEFF')))
             {
                 var drawerStyle = serializer.Deserialize(sr) as DrawerPointStyle;
                 return drawerStyle;

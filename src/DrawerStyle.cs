@@ -80,7 +80,7 @@ namespace EltaVik.SigmaDrawerStyle
 
         public void DeserializeCurve(string data)
         {
-            using (StringReader stream = new StringReader(data))
+            using (StringReader stream = new StringReader(data.TrimStart('\uFEFF')))
             {
                 try
                 {
@@ -99,7 +99,7 @@ namespace EltaVik.SigmaDrawerStyle
 
         public void DeserializePoint(string data)
         {
-            using (StringReader stream = new StringReader(data))
+            using (StringReader stream = new StringReader(data.TrimStart('\uFEFF')))
             {
                 try
                 {

@@ -1,4 +1,3 @@
-using ColorPicker;
 using EltaVik.SigmaDrawerStyle.Properties;
 
 namespace EltaVik.SigmaDrawerStyle;

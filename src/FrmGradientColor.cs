@@ -14,6 +14,7 @@ using EltaVik.SigmaDrawerUtil;
 using RowIndex = System.Int32;
 using EltaVik.SigmaDrawerStyle.Properties;
 using File = System.IO.File;
+using Convert = System.Convert;
 using static System.Text.Encoding;
 
 namespace EltaVik.SigmaDrawerStyle;

@@ -57,7 +57,7 @@ namespace EltaVik.SigmaDrawerStyle
             }
 
             // The container and clip keep the gradient inside the cell. EndContainer restores the
-            // previous clip for the border and base painting.
+            // previous clip for the border painting.
             GraphicsContainer container = graphics.BeginContainer();
             graphics.SetClip(cellBounds);
 
@@ -70,8 +70,6 @@ namespace EltaVik.SigmaDrawerStyle
             {
                 graphics.DrawRectangle(new Pen(DataGridView.GridColor), cellBounds);
             }
-
-            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
         }
 
         public override Type EditType

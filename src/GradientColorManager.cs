@@ -1,12 +1,79 @@
 using System.Xml.Serialization;
-using EltaVik.ColorPicker.Resources;
-using FormValidator;
-using EltaVik.ColorInfo;
 
 namespace EltaVik.SigmaDrawerStyle
 {
     public partial class GradientColorManager
     {
+        /// <summary>
+        /// The saved templates live in this file beside the program.
+        /// </summary>
+        public static readonly string TemplateFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GradientColorTemplates.xml");
+
+        private static readonly XmlSerializer TemplateSerializer = new XmlSerializer(typeof(List<GradientColorTemplate>), new XmlRootAttribute("ColorTemplates"));
+
+        private static List<GradientColorTemplate> templates;
+
+        /// <summary>
+        /// The saved template list, read from TemplateFile on first use, or the default templates
+        /// when there is no such file.
+        /// </summary>
+        public static List<GradientColorTemplate> GradientColorTemplates
+        {
+            get
+            {
+                if (templates == null)
+                {
+                    templates = File.Exists(TemplateFile) ? LoadTemplate(TemplateFile) : CreateDefaultTemplate();
+                }
+                return templates;
+            }
+        }
+
+        /// <summary>
+        /// CurveEffect's default colours.
+        /// </summary>
+        public static GradientColorTemplate DefaultColorTemplate
+        {
+            get
+            {
+                var template = new GradientColorTemplate { Name = "默认" };
+                CreateMeshDefaultOld(template, 0, 100);
+                return template;
+            }
+        }
+
+        public static List<GradientColorTemplate> CreateDefaultTemplate()
+        {
+            var mesh = new GradientColorTemplate { Name = "默认渐变" };
+            CreateMeshDefault(mesh, 0, 100);
+            return new List<GradientColorTemplate> { mesh, DefaultColorTemplate };
+        }
+
+        /// <summary>
+        /// Makes list the saved template list and writes it to TemplateFile.
+        /// </summary>
+        public static void SaveTemplate(List<GradientColorTemplate> list)
+        {
+            templates = list;
+            SaveTemplate(TemplateFile, list);
+        }
+
+        public static void SaveTemplate(string path, List<GradientColorTemplate> list)
+        {
+            using (var stream = File.Create(path))
+            {
+                TemplateSerializer.Serialize(stream, list);
+            }
+        }
+
+        public static List<GradientColorTemplate> LoadTemplate(string path)
+        {
+            using (var stream = File.OpenRead(path))
+            {
+                return (List<GradientColorTemplate>)TemplateSerializer.Deserialize(stream);
+            }
+        }
+
         private static void CreateMeshDefaultOld(GradientColorTemplate template, double z1, double z2)
         {
             template.SetZRange(z1, z2);

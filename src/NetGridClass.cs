@@ -7,10 +7,8 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Data;
 using System.Xml.Serialization;
-using Utils;
 using EltaVik.SigmaDrawerStyle.Converter;
 using System.Windows.Forms;
-using EltaVik.TableUtil;
 
 namespace EltaVik.SigmaDrawerStyle
 {
@@ -676,7 +674,7 @@ namespace EltaVik.SigmaDrawerStyle
         /// </summary>
         [XmlElement("Item")]
         [TypeConverter(typeof(BaseCollectionConverter))]
-        [Editor(@"EltaVik.SigmaDrawerStyle.PropertyEditorGradientColor, SigmaDrawerStyle", typeof(UITypeEditor))]
+        [Editor(@"EltaVik.SigmaDrawerStyle.PropertyEditorGradientColor, EltaVik.SigmaDrawerStyle", typeof(UITypeEditor))]
         public EltaVik.SigmaDrawerUtil.GradientColors Items { get; set; } = new EltaVik.SigmaDrawerUtil.GradientColors();
 
         /// <summary>

@@ -1,5 +1,4 @@
 namespace EltaVik.SigmaDrawerStyle {
-    using EltaVik.EltaVikXYRectangularCSLib;
     using System.ComponentModel;
     using System.IO;
     using System.Linq;

@@ -5,6 +5,23 @@ using System.Globalization;
 namespace EltaVik.SigmaDrawerStyle.Converter
 {
     /// <summary>
+    /// A double whose text is FmtString formatted.
+    /// </summary>
+    public class DoubleConverter : System.ComponentModel.DoubleConverter
+    {
+        protected virtual string FmtString { get; set; } = "{0}";
+
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            if (destinationType == typeof(string) && value is double)
+            {
+                return string.Format(culture ?? CultureInfo.CurrentCulture, FmtString, value);
+            }
+            return base.ConvertTo(context, culture, value, destinationType);
+        }
+    }
+
+    /// <summary>
     /// Shows the value with no decimal places.
     /// </summary>
     public class Double0Converter : DoubleConverter
