@@ -92,9 +92,7 @@ namespace EltaVik.SigmaDrawerStyle
 
         /// <summary>
         /// Mirrors the Z-value background wrapper into textZ: bit 0x800 of Style marks "background
-        /// on" and BkColor holds the Win32 colour. Unlike the other handlers, the first test is not
-        /// joined to the second by else, so a HaveColor change also runs the final else branch and
-        /// rewrites BkColor.
+        /// on" and BkColor holds the Win32 colour.
         /// </summary>
         private void _ZBackColor_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
@@ -109,14 +107,14 @@ namespace EltaVik.SigmaDrawerStyle
                     textZ.Style |= 0x800;
                 }
             }
-            // Any property name other than ColorValue, including an empty name meaning "everything
-            // changed", resyncs both the flag and the colour.
-            if (e.PropertyName.Equals("ColorValue"))
+            else if (e.PropertyName.Equals("ColorValue"))
             {
                 textZ.BkColor = ColorTranslator.ToWin32(_ZBackColor.ColorValue);
             }
             else
             {
+                // Any other property name, including an empty name meaning "everything changed",
+                // resyncs both the flag and the colour.
                 if (!_ZBackColor.HaveColor)
                 {
                     textZ.Style &= ~0x800;
