@@ -135,10 +135,10 @@ public static class Dialogs
         ((Button)f.AcceptButton).PerformClick();
     });
 
-    /// <summary>Answers a message box by its button; text receives what it said.</summary>
+    /// <summary>Answers Mono's message box by its button; text receives what it said.</summary>
     public static void MessageBox(DialogResult button, List<string> text = null) => Answer(f => f.GetType().Name == "MessageBoxForm", f =>
     {
-        text?.Add(string.Join(" ", Controls(f).Select(c => c.Text)) + " " + f.Text);
+        text?.Add((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f));
         f.DialogResult = button;
     });
 
