@@ -594,6 +594,8 @@ public partial class FrmGradientColor : Form
 
     private void tsbtnInsert_Click(object sender, EventArgs e)
     {
+        // Ends the edit EditOnEnter opened first, so that it is not committed into the inserted row.
+        dgvColors.EndEdit();
         var items = dgvColors.DataSource as BindingList<GradientColorItem>;
         if (items == null)
         {
@@ -634,6 +636,8 @@ public partial class FrmGradientColor : Form
 
     private void tsbtnDelete_Click(object sender, EventArgs e)
     {
+        // Ends the edit EditOnEnter opened first, so that it is not committed into the next row.
+        dgvColors.EndEdit();
         var items = dgvColors.DataSource as BindingList<GradientColorItem>;
         if (items == null)
             return;

@@ -174,9 +174,9 @@ namespace EltaVik.SigmaDrawerStyle
                 {
                     segment++;
                 }
-                using (var pen = new Pen(ColorAt(stops, segment, z)))
+                using (var brush = new SolidBrush(ColorAt(stops, segment, z)))
                 {
-                    graphics.DrawLine(pen, rect.X + x, rect.Top, rect.X + x, rect.Bottom - 1);
+                    graphics.FillRectangle(brush, rect.X + x, rect.Top, 1, rect.Height);
                 }
             }
         }

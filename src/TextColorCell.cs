@@ -34,13 +34,9 @@ namespace EltaVik.SigmaDrawerStyle
         public override void PositionEditingControl(bool setLocation, bool setSize, Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded,
            bool isFirstDisplayedColumn, bool isFirstDisplayedRow)
         {
-            Rectangle editingControlBounds = PositionEditingPanel(cellBounds,
-                cellClip, cellStyle, singleVerticalBorderAdded,
-                singleHorizontalBorderAdded,
-                isFirstDisplayedColumn, isFirstDisplayedRow);
-            DataGridView!.EditingControl!.Location = new Point(editingControlBounds.X, editingControlBounds.Y);
-            DataGridView!.EditingControl!.Size = new Size(editingControlBounds.Width,
-                editingControlBounds.Height);
+            // The base method does this; PositionEditingPanel is not implemented on Mono.
+            base.PositionEditingControl(true, true, cellBounds, cellClip, cellStyle, singleVerticalBorderAdded,
+                singleHorizontalBorderAdded, isFirstDisplayedColumn, isFirstDisplayedRow);
         }
 
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object? value, object? formattedValue, string? errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
