@@ -139,8 +139,8 @@ public class CurveStyleTests
         Assert.Contains("<HowToViewCurve", Serialize(curve));
 
         var reader = new DrawerStyle();
-        reader.DeserializeCurve(Serialize(curve));
-        reader.DeserializePoint(point.SerialXml());
+        reader.DeserializeCurve("\uFEFF" + Serialize(curve));
+        reader.DeserializePoint("\uFEFF" + point.SerialXml().TrimStart('\uFEFF'));
         Assert.Equal(xml, reader.SerialXml());
     }
 

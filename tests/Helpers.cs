@@ -77,11 +77,41 @@ public static class Grid
     }
 
     /// <summary>Opens the row's editor and keeps what it gives back.</summary>
-    public static void Edit(object target, string name)
+    public static void Edit(object target, string name, IServiceProvider provider = null)
     {
         var row = Row(target, name);
         var editor = (UITypeEditor)row.GetEditor(typeof(UITypeEditor));
-        row.SetValue(target, editor.EditValue(new RowContext(target, row), null, row.GetValue(target)));
+        row.SetValue(target, editor.EditValue(new RowContext(target, row), provider, row.GetValue(target)));
+        Dialogs.Check();
+    }
+}
+
+/// <summary>
+/// The PropertyGrid's editor service: dialogs modal, a drop-down in a modal form of its own.
+/// </summary>
+public class EditorService : IServiceProvider, System.Windows.Forms.Design.IWindowsFormsEditorService
+{
+    Form dropDown;
+
+    public object GetService(Type serviceType) => serviceType == typeof(System.Windows.Forms.Design.IWindowsFormsEditorService) ? this : null;
+
+    public DialogResult ShowDialog(Form dialog) => dialog.ShowDialog();
+
+    public void DropDownControl(Control control)
+    {
+        using (dropDown = new Form { Text = "DropDown" })
+        {
+            dropDown.Controls.Add(control);
+            dropDown.ShowDialog();
+            dropDown.Controls.Remove(control);
+        }
+        dropDown = null;
+    }
+
+    public void CloseDropDown()
+    {
+        if (dropDown != null)
+            dropDown.DialogResult = DialogResult.OK;
     }
 }
 
@@ -111,7 +141,7 @@ public static class Dialogs
             catch (Exception ex)
             {
                 failure = ex;
-                form.DialogResult = DialogResult.Abort;
+                form.Close();
             }
         };
         timer.Start();
@@ -146,7 +176,9 @@ public static class Dialogs
     public static void File(string path, int filterIndex = 1) => Answer(f => f.GetType().Name == "DialogForm", f =>
     {
         var combos = Controls(f).OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ToList();
-        combos.Single(c => c.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = filterIndex - 1;
+        var filters = combos.Single(c => c.DropDownStyle == ComboBoxStyle.DropDownList);
+        if (filters.Items.Count > 0)
+            filters.SelectedIndex = filterIndex - 1;
         combos.Single(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
         Controls(f).OfType<Button>().Single(b => b.Text is "Open" or "Save").PerformClick();
     });

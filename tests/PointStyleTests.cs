@@ -62,7 +62,7 @@ public class PointStyleTests
         style.SymbolName = "三角";
 
         var xml = style.SerialXml();
-        var copy = style.DeserialXml(xml);
+        var copy = style.DeserialXml("\uFEFF" + xml.TrimStart('\uFEFF'));
         Assert.Equal(xml, copy.SerialXml());
         Assert.Equal(xml, style.Clone().SerialXml());
         Assert.Equal("井点", copy.Name);
