@@ -4,6 +4,37 @@ using System.Globalization;
 namespace EltaVik.SigmaDrawerStyle
 {
     /// <summary>
+    /// A value shown as "a,b" text, parsed back and expanded to its members. An edit of a member
+    /// makes a new value through CreateInstance, which the owner's setter then receives.
+    /// </summary>
+    public abstract class PropertyPairConvert : ExpandableObjectConverter
+    {
+        protected abstract object Parse(ITypeDescriptorContext context, string text);
+
+        /// <summary>
+        /// The text of value, or null when value is not of the converter's type.
+        /// </summary>
+        protected abstract string Format(object value);
+
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            return value is string text ? Parse(context, text) : base.ConvertFrom(context, culture, value);
+        }
+
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            return destinationType == typeof(string) && Format(value) is string text ? text : base.ConvertTo(context, culture, value, destinationType);
+        }
+
+        public override bool GetCreateInstanceSupported(ITypeDescriptorContext context) => true;
+    }
+
+    /// <summary>
     /// A double row: DoubleTrimConverter's text, without float noise.
     /// </summary>
     public class PropertyDoubleConverter : Converter.DoubleTrimConverter

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.ComponentModel;
-using System.Globalization;
 using System.Xml.Serialization;
 
 namespace EltaVik.SigmaDrawerStyle
@@ -34,33 +33,15 @@ namespace EltaVik.SigmaDrawerStyle
     /// An edit of X or Y builds a new point, so it reaches the owner's setter even where the getter
     /// hands out a new point each time.
     /// </summary>
-    public class PropertyPointConvert : ExpandableObjectConverter
+    public class PropertyPointConvert : PropertyPairConvert
     {
-        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        protected override object Parse(ITypeDescriptorContext context, string text)
         {
-            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+            var pair = PropertyHelper.SplitStringToDoublePair(text);
+            return new PropertyPoint(pair.Item1, pair.Item2);
         }
 
-        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
-        {
-            if (value is string text)
-            {
-                var pair = PropertyHelper.SplitStringToDoublePair(text);
-                return new PropertyPoint(pair.Item1, pair.Item2);
-            }
-            return base.ConvertFrom(context, culture, value);
-        }
-
-        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
-        {
-            if (destinationType == typeof(string) && value is PropertyPoint point)
-            {
-                return $"{point.X},{point.Y}";
-            }
-            return base.ConvertTo(context, culture, value, destinationType);
-        }
-
-        public override bool GetCreateInstanceSupported(ITypeDescriptorContext context) => true;
+        protected override string Format(object value) => value is PropertyPoint point ? $"{point.X},{point.Y}" : null;
 
         public override object CreateInstance(ITypeDescriptorContext context, IDictionary propertyValues)
         {

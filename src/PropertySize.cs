@@ -1,6 +1,5 @@
 using System.Collections;
 using System.ComponentModel;
-using System.Globalization;
 
 namespace EltaVik.SigmaDrawerStyle
 {
@@ -26,33 +25,15 @@ namespace EltaVik.SigmaDrawerStyle
     /// <summary>
     /// Shows a SizeF as "width,height", parses it back and expands it.
     /// </summary>
-    public class PropertySizeConvert : ExpandableObjectConverter
+    public class PropertySizeConvert : PropertyPairConvert
     {
-        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        protected override object Parse(ITypeDescriptorContext context, string text)
         {
-            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+            var pair = PropertyHelper.SplitStringToFloatPair(text);
+            return new SizeF(pair.Item1, pair.Item2);
         }
 
-        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
-        {
-            if (value is string text)
-            {
-                var pair = PropertyHelper.SplitStringToFloatPair(text);
-                return new SizeF(pair.Item1, pair.Item2);
-            }
-            return base.ConvertFrom(context, culture, value);
-        }
-
-        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
-        {
-            if (destinationType == typeof(string) && value is SizeF size)
-            {
-                return $"{size.Width},{size.Height}";
-            }
-            return base.ConvertTo(context, culture, value, destinationType);
-        }
-
-        public override bool GetCreateInstanceSupported(ITypeDescriptorContext context) => true;
+        protected override string Format(object value) => value is SizeF size ? $"{size.Width},{size.Height}" : null;
 
         public override object CreateInstance(ITypeDescriptorContext context, IDictionary propertyValues)
         {
@@ -70,34 +51,16 @@ namespace EltaVik.SigmaDrawerStyle
     /// compared with the row's current value, so with FixScale the side left alone follows the
     /// edited one.
     /// </summary>
-    public class PropertyScaleSizeConvert : ExpandableObjectConverter
+    public class PropertyScaleSizeConvert : PropertyPairConvert
     {
-        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        protected override object Parse(ITypeDescriptorContext context, string text)
         {
-            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+            var pair = PropertyHelper.SplitStringToDoublePair(text);
+            var old = CurrentValue(context);
+            return Scaled(old, new PropertySize { Width = pair.Item1, Height = pair.Item2, FixScale = old.FixScale });
         }
 
-        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
-        {
-            if (value is string text)
-            {
-                var pair = PropertyHelper.SplitStringToDoublePair(text);
-                var old = CurrentValue(context);
-                return Scaled(old, new PropertySize { Width = pair.Item1, Height = pair.Item2, FixScale = old.FixScale });
-            }
-            return base.ConvertFrom(context, culture, value);
-        }
-
-        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
-        {
-            if (destinationType == typeof(string) && value is PropertySize size)
-            {
-                return $"{size.Width},{size.Height}";
-            }
-            return base.ConvertTo(context, culture, value, destinationType);
-        }
-
-        public override bool GetCreateInstanceSupported(ITypeDescriptorContext context) => true;
+        protected override string Format(object value) => value is PropertySize size ? $"{size.Width},{size.Height}" : null;
 
         public override object CreateInstance(ITypeDescriptorContext context, IDictionary propertyValues)
         {
@@ -109,7 +72,6 @@ namespace EltaVik.SigmaDrawerStyle
             };
             return Scaled(CurrentValue(context), edited);
         }
-
         private static PropertySize CurrentValue(ITypeDescriptorContext context)
         {
             if (context?.PropertyDescriptor == null)

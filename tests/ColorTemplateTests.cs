@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Text;
 using EltaVik.SigmaDrawerUtil;
 using Xunit;
-using static EltaVik.SigmaDrawerStyle.Tests.GradientColorTests;
+using static EltaVik.SigmaDrawerStyle.Tests.Editor;
 
 namespace EltaVik.SigmaDrawerStyle.Tests;
 
@@ -16,28 +16,11 @@ public class ColorTemplateTests : IDisposable
         File.Delete(GradientColorManager.TemplateFile);
     }
 
-    static FrmGradientColor Open()
-    {
-        var form = new FrmGradientColor { EffectColors = [new() { Z = 0, R = 255 }, new() { Z = 100, B = 255 }] };
-        form.Show();
-        Dialogs.Pump();
-        return form;
-    }
+    static GradientColorItem Red => new() { Z = 0, R = 255 };
 
-    static void Click(Form form, string name)
-    {
-        switch (Part<object>(form, name))
-        {
-            case ToolStripItem item: item.PerformClick(); break;
-            case Button button: button.PerformClick(); break;
-        }
-        Dialogs.Pump();
-        Dialogs.Check();
-    }
+    static GradientColorItem Blue => new() { Z = 100, B = 255 };
 
     static BindingList<GradientColorTemplate> Templates(FrmGradientColor form) => (BindingList<GradientColorTemplate>)Part<DataGridView>(form, "dgvTemplates").DataSource;
-
-    static BindingList<GradientColorItem> Stops(FrmGradientColor form) => (BindingList<GradientColorItem>)Part<DataGridView>(form, "dgvColors").DataSource;
 
     static void SelectTemplate(FrmGradientColor form, int row)
     {
@@ -50,7 +33,7 @@ public class ColorTemplateTests : IDisposable
     [Fact]
     public void J8_TemplatesAreAddedAppliedDeletedAndSavedOnClose()
     {
-        var form = Open();
+        var form = Open(Red, Blue);
         var start = Templates(form).Count;
         Assert.Equal(GradientColorManager.GradientColorTemplates.Select(t => t.Name), Templates(form).Select(t => t.Name));
 
@@ -92,7 +75,7 @@ public class ColorTemplateTests : IDisposable
     [Fact]
     public void TemplatesImportAndExport()
     {
-        using var form = Open();
+        using var form = Open(Red, Blue);
         var start = Templates(form).Count;
         var kep = Path.Combine(folder, "in.xml");
         GradientColorManager.SaveTemplate(kep, [new GradientColorTemplate { Name = "甲", Items = [new() { Z = 1, G = 9 }] }]);
@@ -140,7 +123,7 @@ public class ColorTemplateTests : IDisposable
     [Fact]
     public void J9_ColourFilesLoadAndSave()
     {
-        using var form = Open();
+        using var form = Open(Red, Blue);
         var cf = Path.Combine(folder, "mesh.cf");
         Dialogs.File(cf);
         Click(form, "tsbtnSaveColors");

@@ -3,7 +3,7 @@ using EltaVik.SigmaDrawerStyle.Converter;
 using EltaVik.SigmaDrawerUtil;
 using EltaVikDrawLib;
 using Xunit;
-using static EltaVik.SigmaDrawerStyle.Tests.GradientColorTests;
+using static EltaVik.SigmaDrawerStyle.Tests.Editor;
 
 namespace EltaVik.SigmaDrawerStyle.Tests;
 

@@ -1,36 +1,13 @@
-using System.ComponentModel;
 using System.Reflection;
 using EltaVik.SigmaDrawerUtil;
 using Xunit;
+using static EltaVik.SigmaDrawerStyle.Tests.Editor;
 
 namespace EltaVik.SigmaDrawerStyle.Tests;
 
 public class GradientColorTests
 {
     static GradientColorItem Stop(double z, Color color, int c = 1) => new() { Z = z, ColorValue = color, C = c };
-
-    static FrmGradientColor Open(params GradientColorItem[] stops)
-    {
-        var form = new FrmGradientColor { EffectColors = stops.ToList(), ZMin = 0, ZMax = 100 };
-        form.Show();
-        Dialogs.Pump();
-        return form;
-    }
-
-    internal static T Part<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-
-    static void Click(Form form, string name)
-    {
-        switch (Part<object>(form, name))
-        {
-            case ToolStripItem item: item.PerformClick(); break;
-            case Button button: button.PerformClick(); break;
-        }
-        Dialogs.Pump();
-        Dialogs.Check();
-    }
-
-    static BindingList<GradientColorItem> Stops(FrmGradientColor form) => (BindingList<GradientColorItem>)Part<DataGridView>(form, "dgvColors").DataSource;
 
     static void Select(FrmGradientColor form, string grid, int row)
     {

@@ -2,6 +2,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Globalization;
+using System.Reflection;
+using EltaVik.SigmaDrawerUtil;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -198,4 +200,33 @@ public static class Dialogs
         for (int i = 0; i < 5; i++)
             Application.DoEvents();
     }
+}
+
+/// <summary>
+/// Drives a shown FrmGradientColor through its own controls.
+/// </summary>
+public static class Editor
+{
+    public static FrmGradientColor Open(params GradientColorItem[] stops)
+    {
+        var form = new FrmGradientColor { EffectColors = stops.ToList(), ZMin = 0, ZMax = 100 };
+        form.Show();
+        Dialogs.Pump();
+        return form;
+    }
+
+    public static T Part<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+    public static void Click(Form form, string name)
+    {
+        switch (Part<object>(form, name))
+        {
+            case ToolStripItem item: item.PerformClick(); break;
+            case Button button: button.PerformClick(); break;
+        }
+        Dialogs.Pump();
+        Dialogs.Check();
+    }
+
+    public static BindingList<GradientColorItem> Stops(FrmGradientColor form) => (BindingList<GradientColorItem>)Part<DataGridView>(form, "dgvColors").DataSource;
 }
