@@ -129,8 +129,8 @@ public class CurveInName : CurveView
 	{
 		get
 		{
-			// Placement mode lives in bits 0x60000; ReOrderProperties treats 0x20000 as step mode
-			// and anything else as count mode.
+			// Placement mode lives in bits 0x60000; ReOrderProperties treats 0x20000 as count mode
+			// and anything else as step mode.
 			return Style.Value & 0x60000;
 		}
 		set

@@ -27,6 +27,7 @@ public class ColumnTests
         form.Controls.Add(grid);
         form.Show();
         for (int i = 0; i < 20; i++) { Dialogs.Pump(); Thread.Sleep(10); }
+        form.Refresh();
 
         var gradient = grid.GetCellDisplayRectangle(0, 0, false);
         var swatch = grid.GetCellDisplayRectangle(1, 0, false);
