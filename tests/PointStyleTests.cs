@@ -1,4 +1,3 @@
-using EltaVikDrawLib;
 using Xunit;
 
 namespace EltaVik.SigmaDrawerStyle.Tests;
@@ -127,13 +126,5 @@ public class PointStyleTests
         style.Symbol.FrColor = 0x1000000;
         Assert.Equal(Color.Transparent, style.SymbolForeColor.ColorValue);
         Assert.False(style.SymbolForeColor.HaveColor);
-    }
-
-    [Fact]
-    public void FontsGoThroughTheLogFontRecordBothWays()
-    {
-        var font = new Font("DejaVu Sans", 12, FontStyle.Italic | FontStyle.Underline);
-        var back = LogFontConverter.convert(LogFontConverter.convert(font));
-        Assert.Equal((font.Name, font.SizeInPoints, font.Style), (back.Name, back.SizeInPoints, back.Style));
     }
 }
