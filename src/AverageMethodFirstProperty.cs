@@ -131,7 +131,7 @@ namespace EltaVik.SigmaDrawerStyle
                 ser.Serialize(writer, this, namespaces);
             }
             // The bytes are decoded with the same Encoding.Default that the writer used.
-            return Encoding.Default.GetString(stream.ToArray());
+            return Encoding.Default.GetString(stream.ToArray()).TrimStart('\uFEFF');
         }
     }
 }

@@ -129,7 +129,7 @@ namespace EltaVik.SigmaDrawerStyle
                 XmlSerializer ser = new XmlSerializer(this.GetType());
                 ser.Serialize(writer, this, namespaces);
             }
-            return Encoding.Default.GetString(stream.ToArray());
+            return Encoding.Default.GetString(stream.ToArray()).TrimStart('\uFEFF');
         }
     }
 }

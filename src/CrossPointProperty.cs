@@ -139,7 +139,7 @@ namespace EltaVik.SigmaDrawerStyle
                 serializer.Serialize(writer, this, ns);
             }
 
-            return System.Text.Encoding.Default.GetString(stream.ToArray());
+            return System.Text.Encoding.Default.GetString(stream.ToArray()).TrimStart('\uFEFF');
         }
     }
 }

@@ -287,6 +287,7 @@ public class CurveInName : CurveView
 		}
 	}
 
+	[XmlIgnore]
 	[Category("\t\t线属性")]
 	[DisplayName("样式")]
 	[PropertyOrder(3)]

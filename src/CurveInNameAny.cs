@@ -236,6 +236,7 @@ public class CurveInNameAny : CurveView
 		}
 	}
 
+	[XmlIgnore]
 	[Category("\t\t线属性")]
 	[DisplayName("样式")]
 	[PropertyOrder(10)]

@@ -929,7 +929,7 @@ namespace EltaVik.SigmaDrawerStyle
                         xmlSer.Serialize(xmlWriter, this, xsn);
                     }
                     ms.Position = 0;
-                    return Encoding.Default.GetString(ms.ToArray());
+                    return Encoding.Default.GetString(ms.ToArray()).TrimStart('\uFEFF');
                 }
             }
             catch (Exception ex)

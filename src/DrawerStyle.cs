@@ -55,9 +55,8 @@ namespace EltaVik.SigmaDrawerStyle
                 XmlSerializer xs = new XmlSerializer(this.GetType());
                 xs.Serialize(xmlTextWriter, this, ns);
             }
-            // The declaration is kept and the result is a string whose first character may be a
-            // byte-order mark written by the encoding.
-            output = Encoding.Default.GetString(mStream.ToArray());
+            // The declaration is kept; a byte-order mark written by the encoding is dropped.
+            output = Encoding.Default.GetString(mStream.ToArray()).TrimStart('\uFEFF');
             return output;
         }
 

@@ -137,7 +137,7 @@ namespace EltaVik.SigmaDrawerStyle
                 System.Xml.Serialization.XmlSerializer xs = new System.Xml.Serialization.XmlSerializer(this.GetType());
                 xs.Serialize(xmlTextWriter, this, ns);
             }
-            output = Encoding.Default.GetString(mStream.ToArray());
+            output = Encoding.Default.GetString(mStream.ToArray()).TrimStart('\uFEFF');
             return output;
         }
     }

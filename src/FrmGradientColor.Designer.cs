@@ -429,7 +429,7 @@ partial class FrmGradientColor
         // toolStrip2
         // 
         this.toolStrip2.AutoSize = false;
-        this.toolStrip2.Dock = System.Windows.Forms.DockStyle.None;
+        this.toolStrip2.Dock = System.Windows.Forms.DockStyle.Top;
         this.toolStrip2.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
         this.toolStrip2.ImageScalingSize = new System.Drawing.Size(32, 32);
         this.toolStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[]
@@ -565,7 +565,7 @@ partial class FrmGradientColor
         // toolStrip4
         // 
         this.toolStrip4.AutoSize = false;
-        this.toolStrip4.Dock = System.Windows.Forms.DockStyle.None;
+        this.toolStrip4.Dock = System.Windows.Forms.DockStyle.Top;
         this.toolStrip4.Font = new System.Drawing.Font("Segoe UI", 9F);
         this.toolStrip4.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
         this.toolStrip4.ImageScalingSize = new System.Drawing.Size(32, 32);

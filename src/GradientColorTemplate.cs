@@ -35,12 +35,13 @@ namespace EltaVik.SigmaDrawerStyle
         }
 
         /// <summary>
-        /// Copies of the stops with Z mapped from ZMin..ZMax onto zMin..zMax, the whole list
-        /// repeated n times across that range.
+        /// Copies of the stops with Z mapped from the first stop's Z..the last stop's Z onto
+        /// zMin..zMax, the whole list repeated n times across that range.
         /// </summary>
         public List<GradientColorItem> Generate(double zMin, double zMax, int n)
         {
-            var span = ZMax - ZMin;
+            var from = Items.Count > 0 ? Items[0].Z : 0;
+            var span = Items.Count > 0 ? Items[Items.Count - 1].Z - from : 0;
             var cycle = (zMax - zMin) / n;
             var result = new List<GradientColorItem>();
             for (int k = 0; k < n; k++)
@@ -48,7 +49,7 @@ namespace EltaVik.SigmaDrawerStyle
                 foreach (var item in Items)
                 {
                     var copy = item.Clone();
-                    copy.Z = zMin + cycle * (k + (span == 0 ? 0 : (item.Z - ZMin) / span));
+                    copy.Z = zMin + cycle * (k + (span == 0 ? 0 : (item.Z - from) / span));
                     result.Add(copy);
                 }
             }

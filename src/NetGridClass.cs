@@ -552,7 +552,7 @@ namespace EltaVik.SigmaDrawerStyle
             // The using block has already disposed and flushed the writer, so the stream now holds
             // the whole document. Reading it inside the block could miss buffered output. The same
             // encoding as the writer is used, so the text decodes as it was written.
-            sXmlString = System.Text.Encoding.Default.GetString(oMStream.ToArray());
+            sXmlString = System.Text.Encoding.Default.GetString(oMStream.ToArray()).TrimStart('\uFEFF');
             return sXmlString;
         }
     }
@@ -1163,7 +1163,7 @@ namespace EltaVik.SigmaDrawerStyle
                 oSerializer.Serialize(oWriter, this, oNS);
             }
             // Decoding happens after the using block, once the writer has been flushed.
-            sXmlString = System.Text.Encoding.Default.GetString(oMStream.ToArray());
+            sXmlString = System.Text.Encoding.Default.GetString(oMStream.ToArray()).TrimStart('\uFEFF');
             return sXmlString;
         }
     }

@@ -52,7 +52,7 @@ namespace EltaVik.SigmaDrawerStyle {
                 }
                 // Decodes with the same Encoding.Default the writer used, so the bytes turn back
                 // into the same text.
-                return Encoding.Default.GetString(ms.ToArray());
+                return Encoding.Default.GetString(ms.ToArray()).TrimStart('\uFEFF');
             }
         }
     }

@@ -74,6 +74,11 @@ namespace EltaVik.SigmaDrawerStyle
         }
         private static PropertySize CurrentValue(ITypeDescriptorContext context)
         {
+            // Mono's grid hands over the edited member's row, whose instance is the old size.
+            if (context?.Instance is PropertySize old)
+            {
+                return old;
+            }
             if (context?.PropertyDescriptor == null)
             {
                 return default;

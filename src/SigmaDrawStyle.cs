@@ -93,10 +93,8 @@ namespace EltaVik.SigmaDrawerStyle
             this.color = Color.FromArgb(data.ColorR, data.ColorG, data.ColorB);
             this.textScale = data.TextScale;
             this.align = (ALIGN)data.TextAlign;
-            // The cast truncates toward zero, so a stored height of 12.7 becomes 12 and a stored
-            // width of 5.08 becomes 5.
-            this.textHeight = (int)data.TextHeight;
-            this.textWidth = (int)data.TextWidth;
+            this.textHeight = data.TextHeight;
+            this.textWidth = data.TextWidth;
         }
 
         /// <summary>
@@ -413,6 +411,8 @@ namespace EltaVik.SigmaDrawerStyle
         public Base(double x, double y, IRectangularCSGridPropertyChange iChange)
         {
             this.iChange = iChange;
+            this.x = x;
+            this.y = y;
         }
 
         public double X
@@ -447,6 +447,8 @@ namespace EltaVik.SigmaDrawerStyle
         public Coefficient(double x,double y,IRectangularCSGridPropertyChange iChange)
         {
             this.iChange = iChange;
+            this.x = x;
+            this.y = y;
         }
         public double X
         {
@@ -483,6 +485,10 @@ namespace EltaVik.SigmaDrawerStyle
         public CoordinateRange(double left, double top, double right, double bottom, IRectangularCSGridPropertyChange iChange)
         {
             this.iChange = iChange;
+            this.left = left;
+            this.top = top;
+            this.right = right;
+            this.bottom = bottom;
         }
         /// <summary>
         /// The tab counts go 9, 8, 7, 6 for left, top, right and bottom, which makes the
@@ -830,6 +836,8 @@ namespace EltaVik.SigmaDrawerStyle
         public NetBase(double x, double y, IRectangularNetGridPropertyChange iChange)
         {
             this.iChange = iChange;
+            this.x = x;
+            this.y = y;
         }
 
         public double X
@@ -860,6 +868,8 @@ namespace EltaVik.SigmaDrawerStyle
         public NetCoefficient(double x, double y, IRectangularNetGridPropertyChange iChange)
         {
             this.iChange = iChange;
+            this.x = x;
+            this.y = y;
         }
         public double X
         {
@@ -888,6 +898,10 @@ namespace EltaVik.SigmaDrawerStyle
         public NetCoordinateRange(double left, double top, double right, double bottom, IRectangularNetGridPropertyChange iChange)
         {
             this.iChange = iChange;
+            this.left = left;
+            this.top = top;
+            this.right = right;
+            this.bottom = bottom;
         }
         /// <summary>
         /// The tab counts match CoordinateRange, so both ranges list their edges in the same order.

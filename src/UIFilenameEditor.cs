@@ -63,7 +63,7 @@ namespace EltaVik.SigmaDrawerStyle
             if (context == null || provider == null || context.Instance == null)
             {
                 // Without a context, a provider or an instance, the base editor handles the value.
-                return base.EditValue(provider, value);
+                return base.EditValue(context, provider, value);
             }
 
             // Determine the FileDialogType from the SaveFileAttribute of

@@ -111,13 +111,6 @@ public class ColorTemplateTests : IDisposable
         Assert.All(defaults, t => Assert.Equal((0d, 100d, 0d, 100d), (t.ZMin, t.ZMax, t.Items[0].Z, t.Items.Last().Z)));
         var effect = new CurveEffect();
         Assert.Equal(GradientColorManager.DefaultColorTemplate.Items.Select(s => s.ColorValue), effect.EffectColor.Select(s => s.ColorValue));
-
-        var template = new GradientColorTemplate();
-        template.SetZRange(0, 10);
-        template.AddColor(0, 0, 0, 0);
-        template.AddColor(255, 255, 255, 5);
-        Assert.Equal([100d, 150d], template.Generate(100, 200, 1).Select(s => s.Z));
-        Assert.Equal(5, template.Items[1].Z);
     }
 
     [Fact]

@@ -39,6 +39,7 @@ public class ConverterTests
         var range = new ZValue { Zmin = 1, Zmax = 2 };
         var readOnly = new BaseExpandableReadonlyConverter().GetProperties(null, range, null);
         Assert.Equal(2, readOnly.Count);
+        Assert.All(readOnly.Cast<PropertyDescriptor>(), row => Assert.True(row.IsReadOnly));
         Assert.Equal("1,2", new BaseExpandableConverter().ConvertTo(null, Invariant, range, typeof(string)));
 
         var color = Color.FromArgb(68, 1, 84);

@@ -122,16 +122,21 @@ public class CurveStyleTests
         Grid.Type(property, "CurveLineType", "波浪线");
         var inName = new CurveInName();
         Grid.Type(inName, "InNameType", "步长");
+        inName.Style.Value |= 0x840;
+        var any = new CurveInNameAny();
+        any.Style.Value = 0x41;
         var name = new CurveName();
         Grid.Type(name, "HeadString", "F");
         var effect = new CurveEffect();
         effect.EffectColor = new EltaVik.SigmaDrawerUtil.GradientColors { new() { R = 255 }, new() { G = 255 }, new() { B = 255 } };
-        curve.Views.AddRange([property, new CurveArrowHead(), inName, name, effect, new CurveTwoMark(), new CurveLocation()]);
+        curve.Views.AddRange([property, new CurveArrowHead(), inName, name, effect, new CurveTwoMark(), new CurveLocation(), any]);
         var point = new DrawerPointStyle { Name = "井" };
 
         var xml = new DrawerStyle { CurveStyle = curve, PontStyle = point }.SerialXml();
+        Assert.StartsWith("<?xml", xml, StringComparison.Ordinal);
         var back = new DrawerStyle().DeserialXml(xml);
         Assert.Equal(xml, back.SerialXml());
+        Assert.Equal((inName.Style.Value, 0x41), (((CurveInName)back.CurveStyle.Views[2]).Style.Value, ((CurveInNameAny)back.CurveStyle.Views[7]).Style.Value));
         Assert.Equal(curve.Views.Select(v => v.GetType()), back.CurveStyle.Views.Select(v => v.GetType()));
         Assert.Equal("断层线", back.CurveStyle.Name);
         Assert.Equal(CurveLineType.Wave, ((CurveProperty)back.CurveStyle.Views[0]).CurveLineType);
@@ -140,7 +145,7 @@ public class CurveStyleTests
 
         var reader = new DrawerStyle();
         reader.DeserializeCurve("\uFEFF" + Serialize(curve));
-        reader.DeserializePoint("\uFEFF" + point.SerialXml().TrimStart('\uFEFF'));
+        reader.DeserializePoint("\uFEFF" + point.SerialXml());
         Assert.Equal(xml, reader.SerialXml());
     }
 

@@ -68,6 +68,7 @@ public class EditorTests : IDisposable
         Dialogs.File(fault);
         Assert.Equal(fault, new UIFilenameEditor().EditValue(faultRow, new EditorService(), ""));
         Dialogs.Check();
+        Assert.Equal("old.txt", new UIFilenameEditor().EditValue(null, null, "old.txt"));
 
         Dialogs.File(fault);
         Assert.Equal(fault, new PropertyEditorGriddingSource().EditValue(null, null, "old.xyz"));

@@ -137,16 +137,17 @@ public class GradientColorTests
     [Fact]
     public void AutoCalculateSamplesTheStopsByCountOrStep()
     {
-        using var form = Open(Stop(0, Color.FromArgb(0, 0, 0)), Stop(100, Color.FromArgb(200, 100, 0)));
+        using var form = Open(Stop(0, Color.FromArgb(0, 0, 0)), Stop(1000, Color.FromArgb(200, 100, 0)));
         Dialogs.Answer<FrmGradientColorCalculate>(dialog =>
         {
             Assert.Equal((0d, 100d), (dialog.ZMin, dialog.ZMax));
+            dialog.ZMax = 200;
             dialog.CalculateMode = 0;
             dialog.StepValue = 5;
             ((Button)dialog.AcceptButton).PerformClick();
         });
         Click(form, "tsbtntGenerateColor");
-        Assert.Equal([0d, 25d, 50d, 75d, 100d], Stops(form).Select(s => s.Z));
+        Assert.Equal([0d, 50d, 100d, 150d, 200d], Stops(form).Select(s => s.Z));
         Assert.Equal(Color.FromArgb(100, 50, 0), Stops(form)[2].ColorValue);
 
         Dialogs.Answer<FrmGradientColorCalculate>(dialog =>

@@ -221,7 +221,12 @@ public static class Editor
     {
         switch (Part<object>(form, name))
         {
-            case ToolStripItem item: item.PerformClick(); break;
+            case ToolStripItem item:
+                // A user's click reaches the button only where its strip is the topmost control.
+                var strip = item.Owner;
+                Assert.Same(strip, strip.Parent.GetChildAtPoint(new Point(strip.Left + item.Bounds.X + item.Width / 2, strip.Top + item.Bounds.Y + item.Height / 2)));
+                item.PerformClick();
+                break;
             case Button button: button.PerformClick(); break;
         }
         Dialogs.Pump();

@@ -61,7 +61,8 @@ public class PointStyleTests
         style.SymbolName = "三角";
 
         var xml = style.SerialXml();
-        var copy = style.DeserialXml("\uFEFF" + xml.TrimStart('\uFEFF'));
+        Assert.StartsWith("<HowToViewPoint", xml, StringComparison.Ordinal);
+        var copy = style.DeserialXml("\uFEFF" + xml);
         Assert.Equal(xml, copy.SerialXml());
         Assert.Equal(xml, style.Clone().SerialXml());
         Assert.Equal("井点", copy.Name);
@@ -84,6 +85,28 @@ public class PointStyleTests
         Grid.TypeChild(style, "TextSize", "FixScale", "否");
         Grid.TypeChild(style, "TextSize", "Width", "5");
         Assert.Equal((5d, 40d), (style.Text.Width, style.Text.Height));
+
+        Grid.Type(style, "ZSize", "8,16");
+        TypeInPropertyGrid(style, "ZSize", "Width", "4");
+        Assert.Equal((4d, 8d), (style.TextZ.Width, style.TextZ.Height));
+    }
+
+    /// <summary>Types into an expanded member's row of this platform's own PropertyGrid, as its text box does.</summary>
+    static void TypeInPropertyGrid(object target, string name, string child, string text)
+    {
+        using var form = new Form();
+        var grid = new PropertyGrid { SelectedObject = target };
+        form.Controls.Add(grid);
+        form.Show();
+        var root = grid.SelectedGridItem;
+        while (root.Parent != null)
+            root = root.Parent;
+        GridItem Find(GridItem item, string rowName) => item.PropertyDescriptor?.Name == rowName ? item : item.GridItems.Cast<GridItem>().Select(c => Find(c, rowName)).FirstOrDefault(found => found != null);
+        var row = Find(root, name);
+        row.Expanded = true;
+        var member = Find(row, child);
+        var setValue = member.GetType().GetMethod("SetValue", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public, null, [typeof(object), typeof(string).MakeByRefType()], null);
+        Assert.True((bool)setValue.Invoke(member, [text, null]));
     }
 
     [Fact]

@@ -54,9 +54,14 @@ public class SheetTests
         Assert.Equal((1, 200d, 8, (byte)255, 2, 10d, 4d), (data.Unit, data.ScaleLength, data.num, data.ColorR, data.TextAlign, data.TextHeight, data.TextWidth));
         var loaded = new ProportionProperty(calls);
         calls.Made.Clear();
+        data.TextHeight = 12.7;
+        data.TextWidth = 5.08;
         loaded.SetData(data);
         Assert.Empty(calls.Made);
         Assert.Equal(("千米", 200d, ProportionProperty.SHOWMODE.现代式, Color.FromArgb(255, 0, 0)), (loaded.ProportionUnit, loaded.Scale, loaded.ShowMode1, loaded.Color));
+        var again = new ProportionData();
+        loaded.FillData(ref again);
+        Assert.Equal((12.7, 5.08), (again.TextHeight, again.TextWidth));
     }
 
     [Fact]
@@ -110,7 +115,8 @@ public class SheetTests
         Grid.Type(symbol, "SymbolName", "井口");
         Grid.TypeChild(symbol, "SymbolStandardRange", "Right", "2");
         Assert.Equal(["Grid"], calls.Made);
-        Assert.Equal(2, symbol.SymbolStandardRange.Right);
+        var range = symbol.SymbolStandardRange;
+        Assert.Equal((-0.5, 0.5, 2d, -0.5), (range.Left, range.Top, range.Right, range.Bottom));
     }
 
     [Fact]
@@ -132,7 +138,7 @@ public class SheetTests
                 Assert.Contains($"<{column.Name}>2</{column.Name}>", sheet.SerialXml());
             }
             Assert.Contains("<ColumnLength>3</ColumnLength>", sheet.SerialXml());
-            Assert.StartsWith("<" + sheet.GetType().Name, sheet.SerialXml().TrimStart('\uFEFF'));
+            Assert.StartsWith("<" + sheet.GetType().Name, sheet.SerialXml(), StringComparison.Ordinal);
         }
     }
 
