@@ -769,8 +769,6 @@ public partial class FrmGradientColor : Form
         {
             GradientColorTemplate tmpTemplate = new GradientColorTemplate();
             tmpTemplate.Items = bindings.Select(item => item.Clone()).ToList<GradientColorItem>();
-            tmpTemplate.ZMin = zMin;
-            tmpTemplate.ZMax = zMax;
             var curColors = tmpTemplate.Generate(zMin, zMax, 1);
             var stepLength = (zMax - zMin) / (stepVal - 1);
             items.Add(curColors[0].Clone());
@@ -805,8 +803,6 @@ public partial class FrmGradientColor : Form
         {
             GradientColorTemplate tmpTemplate = new GradientColorTemplate();
             tmpTemplate.Items = bindings.Select(item => item.Clone()).ToList<GradientColorItem>();
-            tmpTemplate.ZMin = zMin;
-            tmpTemplate.ZMax = zMax;
             var curColors = tmpTemplate.Generate(zMin, zMax, 1);
             items.Add(curColors[0].Clone());
             for (double curZ = zMin + stepVal; curZ < zMax; curZ += stepVal)
