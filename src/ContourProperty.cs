@@ -75,16 +75,16 @@ namespace EltaVik.SigmaDrawerStyle
         [TypeConverter(typeof(BaseExpandableConverter))]
         public ZValue ZValueRange
         {
-            // Every read overwrites Zmin and Zmax with the values captured at construction, so
-            // edits made through the grid or the setter do not survive the next get.
+            // The first read starts the range at the values captured at construction; later edits
+            // through the grid or the setter are kept.
             get
             {
                 if (zValue == null)
                 {
                     zValue = new ZValue();
+                    zValue.Zmin = minValue;
+                    zValue.Zmax = maxValue;
                 }
-                zValue.Zmin = minValue;
-                zValue.Zmax = maxValue;
                 return zValue;
             }
             set

@@ -257,9 +257,8 @@ namespace EltaVik.SigmaDrawerStyle
                 }
                 if (effectColor != null && effectColor.Count > 0)
                 {
-                    // With a single colour, Count - 1 is 0, so z becomes positive infinity and 0 *
-                    // infinity gives NaN for that colour's Z.
-                    double z = 100.0 / (effectColor.Count - 1);
+                    // A single colour stands at Z 0.
+                    double z = effectColor.Count > 1 ? 100.0 / (effectColor.Count - 1) : 0;
 
                     for (int i = 0; i < effectColor.Count; i++)
                     {
@@ -318,7 +317,7 @@ namespace EltaVik.SigmaDrawerStyle
                 int length = sArray.Length;
                 // The same even spacing as the getter. For example, 3 colours get Z values of 0,
                 // 50 and 100.
-                double z = 100.0 / (length - 1);
+                double z = length > 1 ? 100.0 / (length - 1) : 0;
                 for (int i = 0; i < sArray.Length; i++)
                 {
                     var color = System.Drawing.ColorTranslator.FromHtml(sArray[i]);

@@ -136,8 +136,7 @@ namespace EltaVik.SigmaDrawerStyle
         }
 
         /// <summary>
-        /// The setter swaps in a new point with X set to zero, so any X offset read from XML is
-        /// lost on the first edit.
+        /// The setter swaps in a new point that keeps the X offset.
         /// </summary>
         [XmlIgnore]
         [Category("桩号")]
@@ -150,7 +149,7 @@ namespace EltaVik.SigmaDrawerStyle
         public double YOffset
         {
             get => Offset.Y;
-            set => Offset = new PropertyPoint(0, value);
+            set => Offset = new PropertyPoint(Offset.X, value);
         }
 
 

@@ -390,9 +390,9 @@ namespace EltaVik.SigmaDrawerStyle
             get
             {
                 // The wrapper is refreshed from Style bit 0x800 and BkColor on each read. When the
-                // bit is clear, ColorValue keeps whatever it last held. Setting HaveColor and
-                // ColorValue here also fires _BackColor_PropertyChanged, which writes the same
-                // values back.
+                // bit is clear, ColorValue keeps whatever it last held. _BackColor_PropertyChanged is
+                // off meanwhile, so a BkColor that no Color gives back unchanged is not rewritten.
+                this._BackColor.PropertyChanged -= _BackColor_PropertyChanged;
                 try
                 {
                     if ((this.text.Style & 0x800) != 0)
@@ -409,6 +409,7 @@ namespace EltaVik.SigmaDrawerStyle
                 {
                     Trace.WriteLine(ex.Message);
                 }
+                this._BackColor.PropertyChanged += _BackColor_PropertyChanged;
                 return _BackColor;
             }
             set
@@ -600,7 +601,9 @@ namespace EltaVik.SigmaDrawerStyle
             {
                 // A stored value above 0xFFFFFF has bits beyond 24-bit BGR set and is shown as
                 // Transparent instead of being converted. The enabled flag is read separately from
-                // EnableBkColor == 1.
+                // EnableBkColor == 1. Filling the wrapper is no edit, so its handler is off meanwhile
+                // and the stored values stay as they are.
+                _SymbolBackColor.PropertyChanged -= _SymbolBackColor_PropertyChanged;
                 if (Symbol.BkColor > 0xFFFFFF)
                 {
                     _SymbolBackColor.ColorValue = Color.Transparent;
@@ -610,6 +613,7 @@ namespace EltaVik.SigmaDrawerStyle
                     _SymbolBackColor.ColorValue = ColorTranslator.FromWin32(this.Symbol.BkColor);
                 }
                 _SymbolBackColor.HaveColor = (this.Symbol.EnableBkColor == 1);
+                _SymbolBackColor.PropertyChanged += _SymbolBackColor_PropertyChanged;
                 return _SymbolBackColor;
             }
             set
@@ -635,6 +639,7 @@ namespace EltaVik.SigmaDrawerStyle
             get
             {
                 // Same rule as the background: any value above 0xFFFFFF is shown as Transparent.
+                _SymbolForeColor.PropertyChanged -= _SymbolForeColor_PropertyChanged;
                 if (Symbol.FrColor > 0xFFFFFF)
                 {
                     _SymbolForeColor.ColorValue = Color.Transparent;
@@ -644,6 +649,7 @@ namespace EltaVik.SigmaDrawerStyle
                     _SymbolForeColor.ColorValue = ColorTranslator.FromWin32(this.Symbol.FrColor);
                 }
                 _SymbolForeColor.HaveColor = (this.Symbol.EnableFrColor == 1);
+                _SymbolForeColor.PropertyChanged += _SymbolForeColor_PropertyChanged;
                 return _SymbolForeColor;
             }
             set
@@ -852,6 +858,8 @@ namespace EltaVik.SigmaDrawerStyle
         {
             get
             {
+                // Filled like BackColor, with its handler off.
+                this._ZBackColor.PropertyChanged -= _ZBackColor_PropertyChanged;
                 try
                 {
                     if ((this.textZ.Style & 0x800) != 0)
@@ -868,6 +876,7 @@ namespace EltaVik.SigmaDrawerStyle
                 {
                     Trace.WriteLine(ex.Message);
                 }
+                this._ZBackColor.PropertyChanged += _ZBackColor_PropertyChanged;
                 return _ZBackColor;
             }
             set

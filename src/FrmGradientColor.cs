@@ -866,8 +866,8 @@ public partial class FrmGradientColor : Form
             }
             else if (filterIndex == (int)ColorTemplateFileType.CTF_COL)
             {
-                // In both .col formats, an exception stops reading, but the stops parsed so far
-                // are still bound below.
+                // In both .col formats, an exception stops reading; it is shown, and the stops
+                // in the grid stay as they were.
                 List<GradientColorItem> colors = [];
                 colors.Clear();
                 try
@@ -976,7 +976,8 @@ public partial class FrmGradientColor : Form
                 }
                 catch (Exception exception)
                 {
-                    Console.WriteLine("read xml file error:" + dialog.FileName);
+                    MessageBox.Show("读取颜色文件失败: " + dialog.FileName + "\n" + exception.Message);
+                    return;
                 }
 
 
@@ -1266,6 +1267,7 @@ public partial class FrmGradientColor : Form
             }
         }
 
+        isTemplateChanged |= results.Count != bindings.Count;
         dgvTemplates.DataSource = results;
     }
 }

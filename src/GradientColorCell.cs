@@ -49,7 +49,10 @@ namespace EltaVik.SigmaDrawerStyle
             // or when the cell is selected.
             if (paintParts == DataGridViewPaintParts.SelectionBackground || Selected)
             {
-                graphics.FillRectangle(new SolidBrush(cellStyle.SelectionBackColor), cellBounds);
+                using (var brush = new SolidBrush(cellStyle.SelectionBackColor))
+                {
+                    graphics.FillRectangle(brush, cellBounds);
+                }
             }
 
             // The container and clip keep the gradient inside the cell. EndContainer restores the
@@ -62,9 +65,12 @@ namespace EltaVik.SigmaDrawerStyle
 
             graphics.EndContainer(container);
 
-            if (paintParts == DataGridViewPaintParts.Border || paintParts == DataGridViewPaintParts.All)
+            if ((paintParts & DataGridViewPaintParts.Border) != 0)
             {
-                graphics.DrawRectangle(new Pen(DataGridView.GridColor), cellBounds);
+                using (var pen = new Pen(DataGridView.GridColor))
+                {
+                    graphics.DrawRectangle(pen, cellBounds);
+                }
             }
         }
 

@@ -28,7 +28,7 @@ namespace EltaVik.SigmaDrawerStyle
             {
                 return;
             }
-            GradientPanel.PaintGradientValue(e.Graphics, e.ClipRectangle, colorData);
+            GradientPanel.PaintGradientValue(e.Graphics, ClientRectangle, colorData);
         }
 
         protected override void Dispose(bool disposing)

@@ -9,7 +9,7 @@ namespace EltaVik.SigmaDrawerStyle {
         /// </summary>
         OpenFileDialog fileDialog = new OpenFileDialog();
         public override UITypeEditorEditStyle GetEditStyle(System.ComponentModel.ITypeDescriptorContext context) {
-            return UITypeEditorEditStyle.DropDown;
+            return UITypeEditorEditStyle.Modal;
         }
 
         public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value) {

@@ -24,12 +24,16 @@ namespace EltaVik.SigmaDrawerStyle {
             IWindowsFormsEditorService editorService = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
             if (editorService != null) {
                 SymbolNameWrapper wrapper = value as SymbolNameWrapper;
+                // No wrapper, or one without the drawer, has no library to pick from.
+                if (wrapper?.DrawerGeo == null) {
+                    return value;
+                }
                 EltaVikXY geo = wrapper.DrawerGeo;
                 string path = string.Empty;
                 geo.GetLibraryPath(ref path);
                 // The form reports the chosen name through AcceptSymbolName. selectedSymbol holds
                 // the result once the dialog closes.
-                Form form = SymbolHelp.CreateSymbolSelectForm(geo, path, AcceptSymbolName);
+                using Form form = SymbolHelp.CreateSymbolSelectForm(geo, path, AcceptSymbolName);
                 DialogResult result = editorService.ShowDialog(form);
                 if (result == DialogResult.OK) {
                     // Returns a new wrapper rather than changing the old one, so the grid sees a
@@ -71,8 +75,8 @@ namespace EltaVik.SigmaDrawerStyle {
             string symbolName = wrapper.SymbolName;
 
             // Render the symbol as an image
-            Bitmap img = new Bitmap(size, size);
-            Graphics graphics = Graphics.FromImage(img);
+            using Bitmap img = new Bitmap(size, size);
+            using Graphics graphics = Graphics.FromImage(img);
             // The drawer paints into the bitmap through a device context. ReleaseHdc must run
             // before the bitmap is drawn onto the grid.
             IntPtr hdc = graphics.GetHdc();
@@ -80,7 +84,6 @@ namespace EltaVik.SigmaDrawerStyle {
             wrapper.DrawerGeo.DrawerDrawSymbolFill(symbolName, hdc, size, size, ref hDib);
             graphics.ReleaseHdc();
             e.Graphics.DrawImage(img, x, y, size, size);
-            img.Dispose();
         }
         public override bool GetPaintValueSupported(System.ComponentModel.ITypeDescriptorContext context) {
             return true;

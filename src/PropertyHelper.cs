@@ -20,7 +20,7 @@ namespace EltaVik.SigmaDrawerStyle {
         static readonly char DELIMITER = ',';
         static readonly string PROPERTYVALUE = "PropertyValue";
         /// <summary>
-        /// Parses "a,b" into a pair. For example, "3,4" as int gives (3,4). A null input throws
+        /// Parses "a,b", numbers in the invariant culture, into a pair. For example, "3,4" as int gives (3,4). A null input throws
         /// ArgumentNullException. Any count of parts other than two, such as "1,2,3", throws
         /// ArgumentException.
         /// </summary>
@@ -34,8 +34,8 @@ namespace EltaVik.SigmaDrawerStyle {
             }
             T value1, value2;
             try {
-                value1 = (T)Convert.ChangeType(parts[0], typeof(T));
-                value2 = (T)Convert.ChangeType(parts[1], typeof(T));
+                value1 = (T)Convert.ChangeType(parts[0], typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+                value2 = (T)Convert.ChangeType(parts[1], typeof(T), System.Globalization.CultureInfo.InvariantCulture);
             } catch (FormatException) {
                 throw new ArgumentException("输入的文本无法解析为数字", nameof(text));
             }

@@ -41,7 +41,7 @@ namespace EltaVik.SigmaDrawerStyle
             return new PropertyPoint(pair.Item1, pair.Item2);
         }
 
-        protected override string Format(object value) => value is PropertyPoint point ? $"{point.X},{point.Y}" : null;
+        protected override string Format(object value) => value is PropertyPoint point ? FormattableString.Invariant($"{point.X},{point.Y}") : null;
 
         public override object CreateInstance(ITypeDescriptorContext context, IDictionary propertyValues)
         {

@@ -33,7 +33,7 @@ namespace EltaVik.SigmaDrawerStyle
             return new SizeF(pair.Item1, pair.Item2);
         }
 
-        protected override string Format(object value) => value is SizeF size ? $"{size.Width},{size.Height}" : null;
+        protected override string Format(object value) => value is SizeF size ? FormattableString.Invariant($"{size.Width},{size.Height}") : null;
 
         public override object CreateInstance(ITypeDescriptorContext context, IDictionary propertyValues)
         {
@@ -60,7 +60,7 @@ namespace EltaVik.SigmaDrawerStyle
             return Scaled(old, new PropertySize { Width = pair.Item1, Height = pair.Item2, FixScale = old.FixScale });
         }
 
-        protected override string Format(object value) => value is PropertySize size ? $"{size.Width},{size.Height}" : null;
+        protected override string Format(object value) => value is PropertySize size ? FormattableString.Invariant($"{size.Width},{size.Height}") : null;
 
         public override object CreateInstance(ITypeDescriptorContext context, IDictionary propertyValues)
         {

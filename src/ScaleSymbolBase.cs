@@ -26,9 +26,10 @@ namespace EltaVik.SigmaDrawerStyle
             if (destinationType == typeof(string) && value != null)
             {
                 SymbolLocate? t = (SymbolLocate)value;
-                // Numbers are written with the current culture; a culture that uses a comma as the
-                // decimal point makes the text ambiguous when it is parsed back.
-                return t.Begin.ToString() + "," + t.End.ToString() + "," + t.Step.ToString();
+                // Numbers are written and parsed with the invariant culture, as the comma separates
+                // them.
+                var invariant = System.Globalization.CultureInfo.InvariantCulture;
+                return t.Begin.ToString(invariant) + "," + t.End.ToString(invariant) + "," + t.Step.ToString(invariant);
 
             }
             else if (destinationType == typeof(SymbolLocate))
@@ -61,9 +62,10 @@ namespace EltaVik.SigmaDrawerStyle
                     string s = (string)value;
                     string[] xy = s.Split(',');
                     SymbolLocate lo = new SymbolLocate();
-                    lo.Begin = double.Parse(xy[0]);
-                    lo.End = double.Parse(xy[1]);
-                    lo.Step = double.Parse(xy[2]);
+                    var invariant = System.Globalization.CultureInfo.InvariantCulture;
+                    lo.Begin = double.Parse(xy[0], invariant);
+                    lo.End = double.Parse(xy[1], invariant);
+                    lo.Step = double.Parse(xy[2], invariant);
                     return lo;
                 }
                 catch

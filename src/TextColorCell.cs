@@ -45,13 +45,15 @@ namespace EltaVik.SigmaDrawerStyle
             // Shifts the cell rectangle one pixel up and left, so the border overlaps the grid
             // lines.
             cellBounds.Offset(-1, -1);
-            if (paintParts == DataGridViewPaintParts.Background || paintParts == DataGridViewPaintParts.All)
+            if ((paintParts & DataGridViewPaintParts.Background) != 0)
             {
-                graphics.FillRectangle(new SolidBrush(cellStyle.BackColor), cellBounds);
+                using var brush = new SolidBrush(cellStyle.BackColor);
+                graphics.FillRectangle(brush, cellBounds);
             }
             if (paintParts == DataGridViewPaintParts.SelectionBackground || Selected)
             {
-                graphics.FillRectangle(new SolidBrush(cellStyle.SelectionBackColor), cellBounds);
+                using var brush = new SolidBrush(cellStyle.SelectionBackColor);
+                graphics.FillRectangle(brush, cellBounds);
             }
 
             GraphicsContainer container = graphics.BeginContainer();
@@ -60,35 +62,38 @@ namespace EltaVik.SigmaDrawerStyle
             // A temporary editing control is created only to read its layout, so the painted
             // swatch and text line up with the live editor. The swatch is 40 wide on the left and
             // the text box fills the rest.
-            TextColorCellEditingControl editControl = new TextColorCellEditingControl();
+            using TextColorCellEditingControl editControl = new TextColorCellEditingControl();
 
             editControl.SetBounds(cellBounds.X, cellBounds.Y, cellBounds.Width, cellBounds.Height);
             // Inset by one pixel. For a cell at (10,10), the swatch fills (11,11) with width 39.
             Rectangle colorRect = new Rectangle(cellBounds.X + 1, cellBounds.Y + 1, editControl.ColorPanel.Width - 1, editControl.ColorPanel.Height - 1);
-            // Paint casts value to Color, so the cell value must be a Color.
-            Brush colorBrush = new SolidBrush((Color)value!);
+            // A value that is no Color, null too, is read as RGB text, as the editor reads it.
+            Color color = value is Color ? (Color)value : TextColorCellEditingControl.GetColorFromRGB(Convert.ToString(value));
+            using Brush colorBrush = new SolidBrush(color);
             graphics.FillRectangle(colorBrush, colorRect);
             // Grows the rectangle by one pixel on each side and then moves it up and left, so the
             // outline surrounds the filled swatch. In the example it becomes (9,9) with width 41.
             colorRect.Inflate(1, 1);
             colorRect.Offset(-1, -1);
-            graphics.DrawRectangle(new Pen(DataGridView.GridColor), colorRect);
+            using Pen gridPen = new Pen(DataGridView.GridColor);
+            graphics.DrawRectangle(gridPen, colorRect);
 
             Rectangle textRect = new Rectangle(cellBounds.X + editControl.ColorTextBox.Location.X + 2, cellBounds.Y + editControl.ColorTextBox.Location.Y, editControl.ColorTextBox.Width, editControl.ColorTextBox.Height);
-            StringFormat sf = new StringFormat();
+            using StringFormat sf = new StringFormat();
             sf.LineAlignment = StringAlignment.Center;
             // The text is vertically centred in the text box area, in the selection fore colour
             // when the cell is selected.
-            graphics.DrawString(TextColorCellEditingControl.GetRgbFromColor((Color)value!),
+            using Brush textBrush = new SolidBrush(Selected ? cellStyle.SelectionForeColor : cellStyle.ForeColor);
+            graphics.DrawString(TextColorCellEditingControl.GetRgbFromColor(color),
                 cellStyle.Font,
-                new SolidBrush(Selected ? cellStyle.SelectionForeColor : cellStyle.ForeColor),
+                textBrush,
                 textRect,
                 sf);
             graphics.EndContainer(container);
 
-            if (paintParts == DataGridViewPaintParts.Border || paintParts == DataGridViewPaintParts.All)
+            if ((paintParts & DataGridViewPaintParts.Border) != 0)
             {
-                graphics.DrawRectangle(new Pen(DataGridView.GridColor), cellBounds);
+                graphics.DrawRectangle(gridPen, cellBounds);
             }
         }
 
@@ -104,7 +109,7 @@ namespace EltaVik.SigmaDrawerStyle
         {
             get
             {
-                return typeof(string);
+                return typeof(Color);
             }
         }
 

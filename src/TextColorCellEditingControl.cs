@@ -91,7 +91,7 @@ namespace EltaVik.SigmaDrawerStyle
         }
         private void ColorPanel_Click(object? sender, EventArgs e)
         {
-            FrmSigmaColor colorForm = new FrmSigmaColor();
+            using FrmSigmaColor colorForm = new FrmSigmaColor();
             if (colorForm.ShowDialog() == DialogResult.OK)
             {
                 // Setting the value rewrites the text, which fires TextChanged and marks the cell
@@ -113,11 +113,14 @@ namespace EltaVik.SigmaDrawerStyle
         }
         private void ColorTextBox_TextChanged(object? sender, EventArgs e)
         {
+            // The swatch follows the text as it is typed.
+            colorPanel.BackColor = GetColorFromRGB(colorTextBox.Text);
             if (EditingControlDataGridView == null)
             {
                 return;
             }
             // Marking the cell dirty makes the grid commit the editor's value when editing ends.
+            valueChanged = true;
             EditingControlDataGridView.NotifyCurrentCellDirty(true);
             base.OnTextChanged(e);
         }
@@ -147,7 +150,7 @@ namespace EltaVik.SigmaDrawerStyle
                 {
                     // Non-Color values are treated as RGB text, and the swatch is coloured from
                     // the parsed result.
-                    colorTextBox.Text = value!.ToString();
+                    colorTextBox.Text = Convert.ToString(value);
                     colorPanel.BackColor = GetColorFromRGB(colorTextBox.Text);
                 }
             }

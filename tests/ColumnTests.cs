@@ -34,6 +34,16 @@ public class ColumnTests
         Assert.True(ScreenPixel(grid, gradient.X + 4, gradient.Y + 15).R > 200);
         Assert.True(ScreenPixel(grid, gradient.Right - 6, gradient.Y + 15).B > 200);
         Assert.Equal(Color.FromArgb(0, 128, 0).ToArgb(), ScreenPixel(grid, swatch.X + 10, swatch.Y + 15).ToArgb());
+        using (var bitmap = new Bitmap(swatch.Width, swatch.Height))
+        using (var graphics = Graphics.FromImage(bitmap))
+        {
+            // A cell whose value was never set paints as the editor reads it: black.
+            var cell = grid.Rows[0].Cells[1];
+            var bounds = new Rectangle(0, 0, swatch.Width, swatch.Height);
+            typeof(DataGridViewCell).GetMethod("Paint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cell,
+                [graphics, bounds, bounds, 0, DataGridViewElementStates.None, null, null, "", cell.InheritedStyle, new DataGridViewAdvancedBorderStyle(), DataGridViewPaintParts.All]);
+            Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(10, 15).ToArgb());
+        }
 
         grid.CurrentCell = grid.Rows[0].Cells[1];
         grid.BeginEdit(true);
@@ -52,6 +62,14 @@ public class ColumnTests
         grid.CurrentCell = grid.Rows[0].Cells[0];
         grid.BeginEdit(true);
         var gradientEditor = (GradientColorCellEditingControl)grid.EditingControl;
+        using (var bitmap = new Bitmap(gradientEditor.Width, gradientEditor.Height))
+        using (var graphics = Graphics.FromImage(bitmap))
+        {
+            // A repaint of the right half alone still spreads the stops over the whole control.
+            var half = new Rectangle(bitmap.Width / 2, 0, bitmap.Width - bitmap.Width / 2, bitmap.Height);
+            typeof(Control).GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(gradientEditor, [new PaintEventArgs(graphics, half)]);
+            Assert.InRange(bitmap.GetPixel(half.X + 1, half.Height / 2).R, 100, 160);
+        }
         var edited = (List<GradientColorItem>)gradientEditor.EditingControlFormattedValue;
         Assert.NotSame(stops[0], edited[0]);
         edited[0].ColorValue = Color.Yellow;

@@ -62,6 +62,28 @@ public class ConverterTests
     }
 
     [Fact]
+    public void CommaSeparatedValuesReadTheSameInACommaDecimalCulture()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            var locate = new SymbolLocate { Begin = 1.5, End = 2.25, Step = 0.5 };
+            var converter = TypeDescriptor.GetConverter(locate);
+            var back = (SymbolLocate)converter.ConvertFromString(converter.ConvertToString(locate));
+            Assert.Equal((1.5, 2.25, 0.5), (back.Begin, back.End, back.Step));
+
+            var fill = new CurveFillSymbol();
+            Grid.Type(fill, "Grid", "2.5,6");
+            Assert.Equal((2.5, "2.5,6"), (fill.Grid.X, Grid.Text(fill, "Grid")));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
     public void AnIntBackedRowShowsTheLabelOfItsValue()
     {
         var mark = new CurveTwoMark();

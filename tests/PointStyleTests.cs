@@ -149,5 +149,17 @@ public class PointStyleTests
         style.Symbol.FrColor = 0x1000000;
         Assert.Equal(Color.Transparent, style.SymbolForeColor.ColorValue);
         Assert.False(style.SymbolForeColor.HaveColor);
+
+        // Reading a colour is no edit: what no Color gives back unchanged stays stored.
+        style.Symbol.BkColor = 0x1000000;
+        style.Text.Style |= 0x800;
+        style.Text.BkColor = 0x10000FF;
+        style.TextZ.Style |= 0x800;
+        style.TextZ.BkColor = 0x10000FF;
+        foreach (var row in new[] { "SymbolForeColor", "SymbolBackColor", "BackColor", "ZBackColor" })
+            _ = Grid.Text(style, row);
+        Assert.Equal((0x1000000, 0x1000000, 0x10000FF, 0x10000FF), (style.Symbol.FrColor, style.Symbol.BkColor, style.Text.BkColor, style.TextZ.BkColor));
+        Grid.TypeChild(style, "SymbolBackColor", "ColorValue", "0, 0, 255");
+        Assert.Equal(0xFF0000, style.Symbol.BkColor);
     }
 }

@@ -155,6 +155,8 @@ public class SheetTests
     {
         var contour = new ContourProperty(new Calls());
         Assert.Equal("-5,250", Grid.Text(contour, "ZValueRange"));
+        Grid.TypeChild(contour, "ZValueRange", "Zmin", "0");
+        Assert.Equal("0,250", Grid.Text(contour, "ZValueRange"));
         Grid.Type(contour, "FaultExistMethod", "断层在文件中");
         Assert.Equal(ContourProperty.FaultMethod.断层在文件中, contour.FaultExistMethod);
 

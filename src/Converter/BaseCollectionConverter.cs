@@ -71,7 +71,7 @@ namespace EltaVik.SigmaDrawerStyle.Converter
                 // Leading tabs count down with the index, e.g. a 3-item list gives 3, 2, 1 tabs,
                 // so earlier items sort first when the grid orders rows by display text.
                 return new StringBuilder().Append('\t', list.Count - index)
-                    .AppendFormat("[{0}]  {1}", index, CSharpName(list[index].GetType())).ToString();
+                    .AppendFormat("[{0}]  {1}", index, CSharpName(list[index]?.GetType() ?? typeof(object))).ToString();
             }
 
             private static string CSharpName(Type type)
@@ -113,9 +113,9 @@ namespace EltaVik.SigmaDrawerStyle.Converter
             public override string Name => _index.ToString(CultureInfo.InvariantCulture);
             /// <summary>
             /// Read from the current element each time, so the row type follows whatever was last
-            /// stored in that slot.
+            /// stored in that slot; an empty slot is an object row.
             /// </summary>
-            public override Type PropertyType => collection[_index].GetType();
+            public override Type PropertyType => collection[_index]?.GetType() ?? typeof(object);
 
             public override void ResetValue(object component)
             {

@@ -27,6 +27,9 @@ namespace EltaVik.SigmaDrawerStyle.Converter
         {
             listBox.BorderStyle = BorderStyle.None;
             listBox.SelectedIndexChanged += SelectedIndexChangedOfListBox;
+            // A click on the entry already selected changes no selection, but commits and closes
+            // all the same.
+            listBox.Click += SelectedIndexChangedOfListBox;
         }
 
         public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
@@ -47,6 +50,9 @@ namespace EltaVik.SigmaDrawerStyle.Converter
 
             if (editorService != null)
             {
+                // The last edit's wrapper is let go first, so the selection that clearing drops is
+                // not written to it.
+                wrapper = null;
                 listBox.Items.Clear();
                 wrapper = value as DropdownPropertyWrapper;
                 foreach (var item in wrapper.DropdownNames)

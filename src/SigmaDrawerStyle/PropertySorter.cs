@@ -130,6 +130,9 @@ namespace SigmaDrawerStyle
                     else
                         tbNewAttributes.Add(tbAttributeTmp);
                 }
+                // A property that declares no category gets the renamed one all the same.
+                if (!tbNewAttributes.Any(a => a is CategoryAttribute))
+                    tbNewAttributes.Add(new CategoryAttribute(tbCategory));
 
                 // 对 RulerNumber 字段，若为第一/二行格式，则禁止输入（置为只读）
                 if (tbPropertyDescriptorTmp.Name == "RulerNumber" && (iCutMethod == 1 || iCutMethod == 2))
