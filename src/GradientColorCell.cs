@@ -49,10 +49,8 @@ namespace EltaVik.SigmaDrawerStyle
             // or when the cell is selected.
             if (paintParts == DataGridViewPaintParts.SelectionBackground || Selected)
             {
-                using (var brush = new SolidBrush(cellStyle.SelectionBackColor))
-                {
-                    graphics.FillRectangle(brush, cellBounds);
-                }
+                using var brush = new SolidBrush(cellStyle.SelectionBackColor);
+                graphics.FillRectangle(brush, cellBounds);
             }
 
             // The container and clip keep the gradient inside the cell. EndContainer restores the
@@ -67,10 +65,8 @@ namespace EltaVik.SigmaDrawerStyle
 
             if ((paintParts & DataGridViewPaintParts.Border) != 0)
             {
-                using (var pen = new Pen(DataGridView.GridColor))
-                {
-                    graphics.DrawRectangle(pen, cellBounds);
-                }
+                using var pen = new Pen(DataGridView.GridColor);
+                graphics.DrawRectangle(pen, cellBounds);
             }
         }
 

@@ -20,9 +20,9 @@ namespace EltaVik.SigmaDrawerStyle {
         static readonly char DELIMITER = ',';
         static readonly string PROPERTYVALUE = "PropertyValue";
         /// <summary>
-        /// Parses "a,b", numbers in the invariant culture, into a pair. For example, "3,4" as int gives (3,4). A null input throws
-        /// ArgumentNullException. Any count of parts other than two, such as "1,2,3", throws
-        /// ArgumentException.
+        /// Parses "a,b", numbers in the invariant culture, into a pair. For example, "3,4" as int
+        /// gives (3,4). A null input throws ArgumentNullException. Any count of parts other than
+        /// two, such as "1,2,3", throws ArgumentException.
         /// </summary>
         static Tuple<T, T> SplitStringToPair<T>(string text) where T : struct, IConvertible {
             if (text == null) {
