@@ -135,9 +135,9 @@ public class CurveInName : CurveView
 		}
 		set
 		{
-			// -393217 is ~0x60000, so the old mode bits are cleared before the new ones are ORed
-			// in. A value with bits outside the mask would set unrelated flags.
-			Style.Value &= -393217;
+			// The old mode bits are cleared before the new ones are ORed in. A value with bits
+			// outside the mask would set unrelated flags.
+			Style.Value &= ~0x60000;
 			Style.Value |= value;
 		}
 	}
@@ -236,19 +236,17 @@ public class CurveInName : CurveView
 	{
 		get
 		{
-			// Auto-shrink is bit 0x10000000; 268435456 and -268435457 below are that bit and its
-			// complement.
-			return (Style.Value & 0x10000000) != 0;
+			return (Style.Value & Constants.PLINE_IN_NAME_AUTO_DECREASE) != 0;
 		}
 		set
 		{
 			if (value)
 			{
-				Style.Value |= 268435456;
+				Style.Value |= Constants.PLINE_IN_NAME_AUTO_DECREASE;
 			}
 			else
 			{
-				Style.Value &= -268435457;
+				Style.Value &= ~Constants.PLINE_IN_NAME_AUTO_DECREASE;
 			}
 		}
 	}
@@ -639,8 +637,7 @@ public class CurveInName : CurveView
 	public override PropertyDescriptorCollection ReOrderProperties(PropertyDescriptorCollection properties)
 	{
 		PropertyDescriptor pd = null;
-		// 131072 is 0x20000, one of the bits inside the 0x60000 mode mask.
-		if (InNameType == 131072)
+		if (InNameType == (int)LineType.PLINE_MARK_NAME_NUM)
 		{
 			pd = properties.Find("Step", true);
 		}

@@ -89,13 +89,12 @@ public class CurveInNameAny : CurveView
 	{
 		get
 		{
-			// Mode bits 0x60000; the setter clears them with ~0x60000 (-393217) before ORing in
-			// the new value.
+			// Mode bits 0x60000; the setter clears them before ORing in the new value.
 			return Style.Value & 0x60000;
 		}
 		set
 		{
-			Style.Value &= -393217;
+			Style.Value &= ~0x60000;
 			Style.Value |= value;
 		}
 	}
@@ -181,9 +180,8 @@ public class CurveInNameAny : CurveView
 	{
 		get
 		{
-			// Bit 0x10000000 is not the sign bit, so a test of >= 1 is equivalent to a test of !=
-			// 0.
-			if ((Style.Value & 0x10000000) >= 1)
+			// The bit is not the sign bit, so a test of >= 1 is equivalent to a test of != 0.
+			if ((Style.Value & Constants.PLINE_IN_NAME_AUTO_DECREASE) >= 1)
 			{
 				return true;
 			}
@@ -193,11 +191,11 @@ public class CurveInNameAny : CurveView
 		{
 			if (value)
 			{
-				Style.Value |= 268435456;
+				Style.Value |= Constants.PLINE_IN_NAME_AUTO_DECREASE;
 			}
 			else
 			{
-				Style.Value &= -268435457;
+				Style.Value &= ~Constants.PLINE_IN_NAME_AUTO_DECREASE;
 			}
 		}
 	}

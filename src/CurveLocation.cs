@@ -207,21 +207,22 @@ namespace EltaVik.SigmaDrawerStyle
         {
             get
             {
-                // Only bit 0x100000 decides the type; 0x080000 is ignored when reading.
-                return (Other.Style & 0x100000) == 0 ? 0 : 1;
+                // Only PLINE_LOCAT_TYPE_Z decides the type; PLINE_LOCAT_TYPE_L is ignored when
+                // reading.
+                return (Other.Style & (int)CurveLocalStyle.PLINE_LOCAT_TYPE_Z) == 0 ? 0 : 1;
             }
             set
             {
-                // Both type bits are cleared first, so exactly one of 0x100000 and 0x080000 stays
-                // set; any nonzero value means type 1.
-                Other.Style &= ~0x180000;
+                // Both type bits are cleared first, so exactly one of them stays set; any nonzero
+                // value means type 1.
+                Other.Style &= ~(int)(CurveLocalStyle.PLINE_LOCAT_TYPE_L | CurveLocalStyle.PLINE_LOCAT_TYPE_Z);
                 if (value != 0)
                 {
-                    Other.Style |= 0x100000;
+                    Other.Style |= (int)CurveLocalStyle.PLINE_LOCAT_TYPE_Z;
                 }
                 else
                 {
-                    Other.Style |= 0x080000;
+                    Other.Style |= (int)CurveLocalStyle.PLINE_LOCAT_TYPE_L;
                 }
             }
         }
@@ -234,18 +235,18 @@ namespace EltaVik.SigmaDrawerStyle
         [TypeConverter(typeof(YesNoConverter))]
         public bool IsInteger
         {
-            // Bit 0x01000000 is set in LocationOther's default Style, so rounding is on until
+            // PLINE_LOCAT_TO_INT is set in LocationOther's default Style, so rounding is on until
             // turned off, matching DefaultValue(true).
-            get => (Other.Style & 0x01000000) != 0;
+            get => (Other.Style & (int)CurveLocalStyle.PLINE_LOCAT_TO_INT) != 0;
             set
             {
                 if (value)
                 {
-                    Other.Style |= 0x01000000;
+                    Other.Style |= (int)CurveLocalStyle.PLINE_LOCAT_TO_INT;
                 }
                 else
                 {
-                    Other.Style &= ~0x01000000;
+                    Other.Style &= ~(int)CurveLocalStyle.PLINE_LOCAT_TO_INT;
                 }
             }
         }
@@ -257,16 +258,16 @@ namespace EltaVik.SigmaDrawerStyle
         [TypeConverter(typeof(YesNoConverter))]
         public bool IsScaleSame
         {
-            get => (Other.Style & 0x00200000) != 0;
+            get => (Other.Style & (int)CurveLocalStyle.PLINE_LOCAT_SCALEONE) != 0;
             set
             {
                 if (value)
                 {
-                    Other.Style |= 0x00200000;
+                    Other.Style |= (int)CurveLocalStyle.PLINE_LOCAT_SCALEONE;
                 }
                 else
                 {
-                    Other.Style &= ~0x00200000;
+                    Other.Style &= ~(int)CurveLocalStyle.PLINE_LOCAT_SCALEONE;
                 }
             }
         }
@@ -278,16 +279,16 @@ namespace EltaVik.SigmaDrawerStyle
         [TypeConverter(typeof(YesNoConverter))]
         public bool IsDirectionSame
         {
-            get => (Other.Style & 0x00400000) != 0;
+            get => (Other.Style & (int)CurveLocalStyle.PLINE_LOCAT_DIRECTION) != 0;
             set
             {
                 if (value)
                 {
-                    Other.Style |= 0x00400000;
+                    Other.Style |= (int)CurveLocalStyle.PLINE_LOCAT_DIRECTION;
                 }
                 else
                 {
-                    Other.Style &= ~0x00400000;
+                    Other.Style &= ~(int)CurveLocalStyle.PLINE_LOCAT_DIRECTION;
                 }
             }
         }
@@ -299,16 +300,16 @@ namespace EltaVik.SigmaDrawerStyle
         [TypeConverter(typeof(YesNoConverter))]
         public bool IsOnNode
         {
-            get => (Other.Style & 0x00800000) != 0;
+            get => (Other.Style & (int)CurveLocalStyle.PLINE_LOCAT_NODE) != 0;
             set
             {
                 if (value)
                 {
-                    Other.Style |= 0x00800000;
+                    Other.Style |= (int)CurveLocalStyle.PLINE_LOCAT_NODE;
                 }
                 else
                 {
-                    Other.Style &= ~0x00800000;
+                    Other.Style &= ~(int)CurveLocalStyle.PLINE_LOCAT_NODE;
                 }
             }
         }
@@ -320,16 +321,16 @@ namespace EltaVik.SigmaDrawerStyle
         [TypeConverter(typeof(YesNoConverter))]
         public bool ShowHeadTail
         {
-            get => (Other.Style & 0x02000000) != 0;
+            get => (Other.Style & (int)CurveLocalStyle.PLINE_LOCAT_HEAD_TAIL) != 0;
             set
             {
                 if (value)
                 {
-                    Other.Style |= 0x02000000;
+                    Other.Style |= (int)CurveLocalStyle.PLINE_LOCAT_HEAD_TAIL;
                 }
                 else
                 {
-                    Other.Style &= ~0x02000000;
+                    Other.Style &= ~(int)CurveLocalStyle.PLINE_LOCAT_HEAD_TAIL;
                 }
             }
         }
@@ -343,16 +344,16 @@ namespace EltaVik.SigmaDrawerStyle
         {
             get
             {
-                // Mask 0x1ffb covers bits 0 to 12 except bit 2, so the style flags at 0x080000 and
-                // above are untouched.
-                return Other.Style & 0x1ffb;
+                // PLINE_TYPE_ALL (0x1FFB) covers bits 0 to 12 except bit 2, so the style flags at
+                // 0x080000 and above are untouched.
+                return Other.Style & (int)LineType.PLINE_TYPE_ALL;
             }
             set
             {
                 // Only the masked bits are cleared, but value is OR-ed in unmasked; a value with
                 // bit 2 or any bit above 0x1fff set also changes the flags. For example 0x100000
                 // would turn on type 1.
-                Other.Style &= ~0x1ffb;
+                Other.Style &= ~(int)LineType.PLINE_TYPE_ALL;
                 Other.Style |= value;
             }
         }
@@ -402,6 +403,6 @@ namespace EltaVik.SigmaDrawerStyle
         [XmlAttribute]
         public int Decimal { get; set; }
         [XmlAttribute]
-        public int Style { get; set; } = 0x01000000;
+        public int Style { get; set; } = (int)CurveLocalStyle.PLINE_LOCAT_TO_INT;
     }
 }

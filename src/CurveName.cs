@@ -177,9 +177,9 @@ namespace EltaVik.SigmaDrawerStyle
         {
             get
             {
-                // Bit 0x8000000 in Base.Style is the only flag this class reads or writes; the
-                // other bits pass through unchanged.
-                if ((Base.Style & 0x8000000) != 0)
+                // PLINE_NAME_ALONG_CURVE is the only flag of Base.Style this class reads or
+                // writes; the other bits pass through unchanged.
+                if ((Base.Style & Constants.PLINE_NAME_ALONG_CURVE) != 0)
                     return true;
                 else 
                     return false;
@@ -188,11 +188,11 @@ namespace EltaVik.SigmaDrawerStyle
             {
                 if (value)
                 {
-                    Base.Style |= 0x8000000;
+                    Base.Style |= Constants.PLINE_NAME_ALONG_CURVE;
                 }
                 else
                 {
-                    Base.Style &= ~0x8000000;
+                    Base.Style &= ~Constants.PLINE_NAME_ALONG_CURVE;
                 }
             }
         }

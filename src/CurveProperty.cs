@@ -69,10 +69,10 @@ namespace EltaVik.SigmaDrawerStyle
         [Browsable(false)]
         public int CurveType
         {
-            get => _Base.Style & 0x1FFB;
+            get => _Base.Style & (int)LineType.PLINE_TYPE_ALL;
             set
             {
-                _Base.Style &= ~0x1FFB;
+                _Base.Style &= ~(int)LineType.PLINE_TYPE_ALL;
                 _Base.Style |= value;
             }
         }

@@ -160,18 +160,18 @@ namespace EltaVik.SigmaDrawerStyle
         [TypeConverter(typeof(Converter.YesNoConverter))]
         public bool IsInteger
         {
-            // Each flag below is one bit of Other.Style, and none of them falls inside the 0x1FFB
-            // line-type mask used by CurveType.
-            get => (Other.Style & 0x1000000) != 0;
+            // Each flag below is one bit of Other.Style, and none of them falls inside the
+            // PLINE_TYPE_ALL line-type mask used by CurveType.
+            get => (Other.Style & (int)CurveLocalStyle.PLINE_LOCAT_TO_INT) != 0;
             set
             {
                 if (value)
                 {
-                    Other.Style |= 0x1000000;
+                    Other.Style |= (int)CurveLocalStyle.PLINE_LOCAT_TO_INT;
                 }
                 else
                 {
-                    Other.Style &= ~0x1000000;
+                    Other.Style &= ~(int)CurveLocalStyle.PLINE_LOCAT_TO_INT;
                 }
             }
            
@@ -185,16 +185,16 @@ namespace EltaVik.SigmaDrawerStyle
         [TypeConverter(typeof(Converter.YesNoConverter))]
         public bool IsScaleSame
         {
-            get => (Other.Style & 0x200000) != 0;
+            get => (Other.Style & (int)CurveLocalStyle.PLINE_LOCAT_SCALEONE) != 0;
             set
             {
                 if (value)
                 {
-                    Other.Style |= 0x200000;
+                    Other.Style |= (int)CurveLocalStyle.PLINE_LOCAT_SCALEONE;
                 }
                 else
                 {
-                    Other.Style &= ~0x200000;
+                    Other.Style &= ~(int)CurveLocalStyle.PLINE_LOCAT_SCALEONE;
                 }
             }
         }
@@ -207,16 +207,16 @@ namespace EltaVik.SigmaDrawerStyle
         [TypeConverter(typeof(Converter.YesNoConverter))]
         public bool IsDirectionSame
         {
-            get => (Other.Style & 0x400000) != 0;
+            get => (Other.Style & (int)CurveLocalStyle.PLINE_LOCAT_DIRECTION) != 0;
             set
             {
                 if (value)
                 {
-                    Other.Style |= 0x400000;
+                    Other.Style |= (int)CurveLocalStyle.PLINE_LOCAT_DIRECTION;
                 }
                 else
                 {
-                    Other.Style &= ~0x400000;
+                    Other.Style &= ~(int)CurveLocalStyle.PLINE_LOCAT_DIRECTION;
                 }
             }
         }
@@ -229,16 +229,16 @@ namespace EltaVik.SigmaDrawerStyle
         [TypeConverter(typeof(Converter.YesNoConverter))]
         public bool IsOnNode
         {
-            get => (Other.Style & 0x800000) != 0;
+            get => (Other.Style & (int)CurveLocalStyle.PLINE_LOCAT_NODE) != 0;
             set
             {
                 if (value)
                 {
-                    Other.Style |= 0x800000;
+                    Other.Style |= (int)CurveLocalStyle.PLINE_LOCAT_NODE;
                 }
                 else
                 {
-                    Other.Style &= ~0x800000;
+                    Other.Style &= ~(int)CurveLocalStyle.PLINE_LOCAT_NODE;
                 }
             }
         }
@@ -251,16 +251,16 @@ namespace EltaVik.SigmaDrawerStyle
         [TypeConverter(typeof(Converter.YesNoConverter))]
         public bool ShowHeadTail
         {
-            get => (Other.Style & 0x2000000) != 0;
+            get => (Other.Style & (int)CurveLocalStyle.PLINE_LOCAT_HEAD_TAIL) != 0;
             set
             {
                 if (value)
                 {
-                    Other.Style |= 0x2000000;
+                    Other.Style |= (int)CurveLocalStyle.PLINE_LOCAT_HEAD_TAIL;
                 }
                 else
                 {
-                    Other.Style &= ~0x2000000;
+                    Other.Style &= ~(int)CurveLocalStyle.PLINE_LOCAT_HEAD_TAIL;
                 }
             }
         }
@@ -273,10 +273,10 @@ namespace EltaVik.SigmaDrawerStyle
         {
             // Same masking as CurveProperty.CurveType, but applied to Other.Style; the value is
             // ORed in without a mask.
-            get => Other.Style & 0x1FFB;
+            get => Other.Style & (int)LineType.PLINE_TYPE_ALL;
             set
             {
-                Other.Style &= ~0x1FFB;
+                Other.Style &= ~(int)LineType.PLINE_TYPE_ALL;
                 Other.Style |= value;
             }
         }

@@ -82,21 +82,21 @@ namespace EltaVik.SigmaDrawerStyle
         }
 
         /// <summary>
-        /// Starts with bit 0x0200_0000 set, inside the DistanceMode mask 0x0600_0000.
+        /// Starts with PLINE_FAL_DIS_IN set, inside the DistanceMode mask PLINE_FAL_DIS_ALL.
         /// </summary>
-        private int _Style = 0x0200_0000;
+        private int _Style = (int)TwoMarkType.PLINE_FAL_DIS_IN;
         [Category("基础属性")]
         [DisplayName("\t\t\t\t类型")]
         [XmlIgnore]
         [TypeConverter(typeof(TwoMarkTypeConverter))]
         public int DistanceMode
         {
-            // Only the two bits 0x0600_0000 are read or cleared, leaving the line-type bits alone;
-            // the value is ORed in without masking.
-            get => _Style & 0x0600_0000;
+            // Only the two PLINE_FAL_DIS_ALL bits are read or cleared, leaving the line-type bits
+            // alone; the value is ORed in without masking.
+            get => _Style & (int)TwoMarkType.PLINE_FAL_DIS_ALL;
             set
             {
-                _Style &= ~0x0600_0000;
+                _Style &= ~(int)TwoMarkType.PLINE_FAL_DIS_ALL;
                 _Style |= value;
             }
         }
@@ -144,12 +144,12 @@ namespace EltaVik.SigmaDrawerStyle
         /// </summary>
         public int CurveType
         {
-            // Shares _Style with DistanceMode; the two masks 0x1FFB and 0x0600_0000 do not
-            // overlap, so setting one does not change the other.
-            get => _Style & 0x1FFB;
+            // Shares _Style with DistanceMode; the two masks PLINE_TYPE_ALL and PLINE_FAL_DIS_ALL
+            // do not overlap, so setting one does not change the other.
+            get => _Style & (int)LineType.PLINE_TYPE_ALL;
             set
             {
-                _Style &= ~0x1FFB;
+                _Style &= ~(int)LineType.PLINE_TYPE_ALL;
                 _Style |= value;
             }
         }

@@ -79,10 +79,10 @@ namespace EltaVik.SigmaDrawerStyle
             this.zSize.FixScale = true;
             if (text == null)
             {
-                // Default label style 0x4C, that is 0x40 | 0x4 | 0x8. It sets one bit inside the
-                // border field (0x3C0), one inside the horizontal-alignment field (0x7) and one
-                // inside the vertical-alignment field (0x38).
-                text = new PointText() { Style = 0x40 + 4 + 8 };
+                // Default label style 0x4C. It sets one bit inside the border field (0x3C0), one
+                // inside the horizontal-alignment field (0x7) and one inside the vertical-alignment
+                // field (0x38).
+                text = new PointText() { Style = (int)(TextStyleFlags.frameNull | TextStyleFlags.alignRight | TextStyleFlags.alignTop) };
             }
             this._BackColor.PropertyChanged += _BackColor_PropertyChanged;
             this._SymbolBackColor.PropertyChanged += _SymbolBackColor_PropertyChanged;
@@ -100,11 +100,11 @@ namespace EltaVik.SigmaDrawerStyle
             {
                 if (!_ZBackColor.HaveColor)
                 {
-                    textZ.Style &= ~0x800;
+                    textZ.Style &= ~(int)TextStyleFlags.backgroundColor;
                 }
                 else
                 {
-                    textZ.Style |= 0x800;
+                    textZ.Style |= (int)TextStyleFlags.backgroundColor;
                 }
             }
             else if (e.PropertyName.Equals("ColorValue"))
@@ -117,11 +117,11 @@ namespace EltaVik.SigmaDrawerStyle
                 // resyncs both the flag and the colour.
                 if (!_ZBackColor.HaveColor)
                 {
-                    textZ.Style &= ~0x800;
+                    textZ.Style &= ~(int)TextStyleFlags.backgroundColor;
                 }
                 else
                 {
-                    textZ.Style |= 0x800;
+                    textZ.Style |= (int)TextStyleFlags.backgroundColor;
                 }
                 textZ.BkColor = ColorTranslator.ToWin32(_ZBackColor.ColorValue);
             }
@@ -179,11 +179,11 @@ namespace EltaVik.SigmaDrawerStyle
             {
                 if (!this._BackColor.HaveColor)
                 {
-                    this.text.Style &= ~0x800;
+                    this.text.Style &= ~(int)TextStyleFlags.backgroundColor;
                 }
                 else
                 {
-                    this.text.Style |= 0x800;
+                    this.text.Style |= (int)TextStyleFlags.backgroundColor;
                 }
             }
             else if (e.PropertyName.Equals("ColorValue"))
@@ -194,11 +194,11 @@ namespace EltaVik.SigmaDrawerStyle
             {
                 if (!this._BackColor.HaveColor)
                 {
-                    this.text.Style &= ~0x800;
+                    this.text.Style &= ~(int)TextStyleFlags.backgroundColor;
                 }
                 else
                 {
-                    this.text.Style |= 0x800;
+                    this.text.Style |= (int)TextStyleFlags.backgroundColor;
                 }
                 this.text.BkColor = ColorTranslator.ToWin32(_BackColor.ColorValue);
             }
@@ -299,13 +299,13 @@ namespace EltaVik.SigmaDrawerStyle
                 // Horizontal alignment lives in bits 0–2 of Style. The setter clears those bits
                 // first and then ORs the value in without masking it, so a value outside 0x7 would
                 // overwrite other fields.
-                _AlignHorizion = this.text.Style & 0x7;
+                _AlignHorizion = this.text.Style & (int)TextStyleFlags.alignAllPosition;
                 return _AlignHorizion;
             }
             set
             {
                 _AlignHorizion = value;
-                this.text.Style &= unchecked((int)0xFFFFFFF8);
+                this.text.Style &= ~(int)TextStyleFlags.alignAllPosition;
                 this.text.Style |= _AlignHorizion;
             }
         }
@@ -322,13 +322,13 @@ namespace EltaVik.SigmaDrawerStyle
             {
                 // Vertical alignment occupies bits 3–5 (mask 0x38). The value is kept shifted, as
                 // in 0x8, and is not moved down to 1.
-                _AlignVertical = this.text.Style & 0x38;
+                _AlignVertical = this.text.Style & (int)TextStyleFlags.alignAllV;
                 return _AlignVertical;
             }
             set
             {
                 _AlignVertical = value;
-                this.text.Style &= unchecked((int)0xFFFFFFC7);
+                this.text.Style &= ~(int)TextStyleFlags.alignAllV;
                 this.text.Style |= _AlignVertical;
             }
         }
@@ -344,14 +344,14 @@ namespace EltaVik.SigmaDrawerStyle
             get
             {
                 // The border type is bits 6–9 (mask 0x3C0) and is stored already shifted, as in
-                // 0x40. Clearing with 0xFFFFFC3F zeroes exactly these four bits.
-                _BorderType = this.text.Style & 0x3C0;
+                // 0x40. Clearing with ~frameAll zeroes exactly these four bits.
+                _BorderType = this.text.Style & (int)TextStyleFlags.frameAll;
                 return _BorderType;
             }
             set
             {
                 _BorderType = value;
-                this.text.Style &= unchecked((int)0xFFFFFC3F);
+                this.text.Style &= ~(int)TextStyleFlags.frameAll;
                 this.text.Style |= _BorderType;
             }
         }
@@ -395,7 +395,7 @@ namespace EltaVik.SigmaDrawerStyle
                 this._BackColor.PropertyChanged -= _BackColor_PropertyChanged;
                 try
                 {
-                    if ((this.text.Style & 0x800) != 0)
+                    if ((this.text.Style & (int)TextStyleFlags.backgroundColor) != 0)
                     {
                         this._BackColor.HaveColor = true;
                         this._BackColor.ColorValue = ColorTranslator.FromWin32(this.text.BkColor);
@@ -421,11 +421,11 @@ namespace EltaVik.SigmaDrawerStyle
                 this._BackColor.ColorValue = value.ColorValue;
                 if (!value.HaveColor)
                 {
-                    this.text.Style &= ~0x800;
+                    this.text.Style &= ~(int)TextStyleFlags.backgroundColor;
                 }
                 else
                 {
-                    this.text.Style |= 0x800;
+                    this.text.Style |= (int)TextStyleFlags.backgroundColor;
                 }
                 this.text.BkColor = ColorTranslator.ToWin32(_BackColor.ColorValue);
             }
@@ -492,7 +492,7 @@ namespace EltaVik.SigmaDrawerStyle
             {
                 if (text == null)
                 {
-                    text = new PointText() { Style = 0x40 + 4 + 8 };
+                    text = new PointText() { Style = (int)(TextStyleFlags.frameNull | TextStyleFlags.alignRight | TextStyleFlags.alignTop) };
                 }
                 return text;
             }
@@ -511,7 +511,7 @@ namespace EltaVik.SigmaDrawerStyle
             {
                 if (textZ == null)
                 {
-                    textZ = new PointText() { Style = 0x40 + 4 + 8 };
+                    textZ = new PointText() { Style = (int)(TextStyleFlags.frameNull | TextStyleFlags.alignRight | TextStyleFlags.alignTop) };
                 }
                 return textZ;
             }
@@ -670,9 +670,9 @@ namespace EltaVik.SigmaDrawerStyle
             get
             {
                 // Bit 0x1000 of text.Style is inverted here: a clear bit means the coordinate can
-                // move, and a set bit locks it. The variable named size holds that bit.
-                var size = this.text.Style & 0x1000;
-                _CanMoveCoordinate = size == 0;
+                // move, and a set bit locks it.
+                var locked = this.text.Style & (int)TextStyleFlags.noCanMoveCoor;
+                _CanMoveCoordinate = locked == 0;
                 return _CanMoveCoordinate;
             }
             set
@@ -680,11 +680,11 @@ namespace EltaVik.SigmaDrawerStyle
                 _CanMoveCoordinate = value;
                 if (_CanMoveCoordinate)
                 {
-                    this.text.Style &= unchecked((int)0xFFFFEFFF);
+                    this.text.Style &= ~(int)TextStyleFlags.noCanMoveCoor;
                 }
                 else
                 {
-                    this.text.Style |= 0x1000;
+                    this.text.Style |= (int)TextStyleFlags.noCanMoveCoor;
                 }
             }
         }
@@ -775,13 +775,13 @@ namespace EltaVik.SigmaDrawerStyle
         {
             get
             {
-                _ZAlignHorizion = this.textZ.Style & 0x7;
+                _ZAlignHorizion = this.textZ.Style & (int)TextStyleFlags.alignAllPosition;
                 return _ZAlignHorizion;
             }
             set
             {
                 _ZAlignHorizion = value;
-                this.textZ.Style &= unchecked((int)0xFFFFFFF8);
+                this.textZ.Style &= ~(int)TextStyleFlags.alignAllPosition;
                 this.textZ.Style |= _ZAlignHorizion;
             }
         }
@@ -796,13 +796,13 @@ namespace EltaVik.SigmaDrawerStyle
         {
             get
             {
-                _ZAlignVertical = this.textZ.Style & 0x38;
+                _ZAlignVertical = this.textZ.Style & (int)TextStyleFlags.alignAllV;
                 return _ZAlignVertical;
             }
             set
             {
                 _ZAlignVertical = value;
-                this.textZ.Style &= unchecked((int)0xFFFFFFC7);
+                this.textZ.Style &= ~(int)TextStyleFlags.alignAllV;
                 this.textZ.Style |= _ZAlignVertical;
             }
         }
@@ -817,13 +817,13 @@ namespace EltaVik.SigmaDrawerStyle
         {
             get
             {
-                _ZBorderType = this.textZ.Style & 0x3C0;
+                _ZBorderType = this.textZ.Style & (int)TextStyleFlags.frameAll;
                 return _ZBorderType;
             }
             set
             {
                 _ZBorderType = value;
-                this.textZ.Style &= unchecked((int)0xFFFFFC3F);
+                this.textZ.Style &= ~(int)TextStyleFlags.frameAll;
                 this.textZ.Style |= _ZBorderType;
             }
         }
@@ -862,7 +862,7 @@ namespace EltaVik.SigmaDrawerStyle
                 this._ZBackColor.PropertyChanged -= _ZBackColor_PropertyChanged;
                 try
                 {
-                    if ((this.textZ.Style & 0x800) != 0)
+                    if ((this.textZ.Style & (int)TextStyleFlags.backgroundColor) != 0)
                     {
                         this._ZBackColor.HaveColor = true;
                         this._ZBackColor.ColorValue = ColorTranslator.FromWin32(this.textZ.BkColor);
@@ -885,11 +885,11 @@ namespace EltaVik.SigmaDrawerStyle
                 this._ZBackColor.ColorValue = value.ColorValue;
                 if (!value.HaveColor)
                 {
-                    this.textZ.Style &= ~0x800;
+                    this.textZ.Style &= ~(int)TextStyleFlags.backgroundColor;
                 }
                 else
                 {
-                    this.textZ.Style |= 0x800;
+                    this.textZ.Style |= (int)TextStyleFlags.backgroundColor;
                 }
                 this.textZ.BkColor = ColorTranslator.ToWin32(_ZBackColor.ColorValue);
             }
