@@ -109,7 +109,6 @@ namespace EltaVik.SigmaDrawerStyle
         /// </summary>
         public string SerialXml()
         {
-            string strRet = string.Empty;
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
             settings.IndentChars = "    ";

@@ -20,8 +20,8 @@ namespace EltaVik.SigmaDrawerStyle
             string hexString = "";
             do
             {
-                shang = (ulong)(Math.Floor((decimal)(NTen / 16)));
-                remainder = (ulong)(NTen % 16);
+                shang = NTen / 16;
+                remainder = NTen % 16;
                 hexString = tenValue2Char(remainder) + hexString;
                 NTen = shang;
             } while (NTen >= 16);
@@ -40,10 +40,7 @@ namespace EltaVik.SigmaDrawerStyle
         /// <returns></returns>
         public static string tenValue2Char(ulong ten)
         {
-            ulong temp;
-            ulong temp1 = ten;
-            temp = temp1;
-            switch (temp)
+            switch (ten)
             {
                 case 0:
                 case 1:
@@ -95,9 +92,7 @@ namespace EltaVik.SigmaDrawerStyle
         {
             // Produces the same text as Color.ToString for an unnamed colour, which is the form
             // GetColorObject parses.
-            return
-                $"Color [A={color.A}, R={color.R}, G={color.G}, B={color.B}]"
-                ;
+            return $"Color [A={color.A}, R={color.R}, G={color.G}, B={color.B}]";
         }
 
         /// <summary>

@@ -197,8 +197,7 @@ namespace EltaVik.SigmaDrawerStyle
         /// </summary>
         public override string ToString()
         {
-            string str = $"{minValue},{maxValue}";
-            return str;
+            return $"{minValue},{maxValue}";
         }
     }
 }

@@ -113,8 +113,6 @@ namespace EltaVik.SigmaDrawerStyle
         /// </summary>
         public string SerialXml()
         {
-            string str = "";
-
             XmlWriterSettings settings = new XmlWriterSettings(); //可用来指定一个XmlWirter的各种行为，如：缩进，编码方式，换行处理，检查字符。  
             settings.Indent = true; //获取或设置指示是否缩进元素的值。  
             settings.IndentChars = "    "; //获取或设置缩进时要使用的字符串。  

@@ -263,7 +263,7 @@ namespace EltaVik.SigmaDrawerStyle
                     for (int i = 0; i < effectColor.Count; i++)
                     {
                         effectColor[i].Z = z * i;
-                    };
+                    }
                 }
                 return effectColor;
             }

@@ -914,8 +914,6 @@ namespace EltaVik.SigmaDrawerStyle
             // exception, the exception is traced and an empty string is returned.
             try
             {
-                var xml = string.Empty;
-
                 XmlWriterSettings settings = new XmlWriterSettings();
                 settings.Indent = true;
                 settings.IndentChars = "    ";
@@ -959,8 +957,7 @@ namespace EltaVik.SigmaDrawerStyle
             // A byte-order mark that Encoding.Default may have left at the start is not XML.
             using (StringReader sr = new StringReader(xml.TrimStart('\uFEFF')))
             {
-                var drawerStyle = serializer.Deserialize(sr) as DrawerPointStyle;
-                return drawerStyle;
+                return serializer.Deserialize(sr) as DrawerPointStyle;
             }
         }
         /// <summary>

@@ -30,7 +30,6 @@ namespace EltaVik.SigmaDrawerStyle
         /// </summary>
         public string SerialXml()
         {
-            string output = "";
             XmlWriterSettings setting = new XmlWriterSettings();
             setting.Indent = true;
             setting.IndentChars = "    ";
@@ -56,8 +55,7 @@ namespace EltaVik.SigmaDrawerStyle
                 xs.Serialize(xmlTextWriter, this, ns);
             }
             // The declaration is kept; a byte-order mark written by the encoding is dropped.
-            output = Encoding.Default.GetString(mStream.ToArray()).TrimStart('\uFEFF');
-            return output;
+            return Encoding.Default.GetString(mStream.ToArray()).TrimStart('\uFEFF');
         }
 
 
@@ -72,8 +70,7 @@ namespace EltaVik.SigmaDrawerStyle
             using (MemoryStream mStream = new MemoryStream(Encoding.Default.GetBytes(xml)))
             {
                 // The 'as' cast yields null when the runtime type is not a DrawerStyle.
-                DrawerStyle e = xs.Deserialize(mStream) as DrawerStyle;
-                return e;
+                return xs.Deserialize(mStream) as DrawerStyle;
             }
         }
 
@@ -88,9 +85,8 @@ namespace EltaVik.SigmaDrawerStyle
                     // must check it after loading.
                     this.CurveStyle = xs.Deserialize(stream) as DrawerCurveStyle;
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string msg = ex.Message;
                     this.CurveStyle = null;
                 }
             }

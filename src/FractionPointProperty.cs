@@ -120,7 +120,6 @@ namespace EltaVik.SigmaDrawerStyle
         /// </summary>
         public string SerialXml()
         {
-            string output = "";
             System.Xml.XmlWriterSettings setting = new System.Xml.XmlWriterSettings();
             setting.Indent = true;
             setting.IndentChars = "    ";
@@ -137,8 +136,7 @@ namespace EltaVik.SigmaDrawerStyle
                 System.Xml.Serialization.XmlSerializer xs = new System.Xml.Serialization.XmlSerializer(this.GetType());
                 xs.Serialize(xmlTextWriter, this, ns);
             }
-            output = Encoding.Default.GetString(mStream.ToArray()).TrimStart('\uFEFF');
-            return output;
+            return Encoding.Default.GetString(mStream.ToArray()).TrimStart('\uFEFF');
         }
     }
 }

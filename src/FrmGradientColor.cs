@@ -37,8 +37,8 @@ public partial class FrmGradientColor : Form
     private object colorCellTempValue;
     public DrawerUpdateEventHandler DrawerUpdateEvent { get; set; }
 
-    public double ZMin { get; set; } = (double)0.0;
-    public double ZMax { get; set; } = (double)100.0;
+    public double ZMin { get; set; } = 0.0;
+    public double ZMax { get; set; } = 100.0;
 
     private List<GradientColorItem> effectColors = [];
 
@@ -120,7 +120,7 @@ public partial class FrmGradientColor : Form
     {
         // Only backspace, '.' and digits get through. Text with several dots can still fail to
         // parse, and BlockWidth then returns 0.
-        if (e.KeyChar != (char)8 && e.KeyChar != '.' && (e.KeyChar < '0' || e.KeyChar > '9'))
+        if (e.KeyChar != (char)Keys.Back && e.KeyChar != '.' && (e.KeyChar < '0' || e.KeyChar > '9'))
         {
             e.Handled = true;
         }
@@ -208,7 +208,7 @@ public partial class FrmGradientColor : Form
     private List<string> SplitColorMapStrings(string xmlString)
     {
         var colorMapStrings = new List<string>();
-        RowIndex startIndex = 0;
+        var startIndex = 0;
 
         while (startIndex < xmlString.Length)
         {
@@ -869,7 +869,6 @@ public partial class FrmGradientColor : Form
                 // In both .col formats, an exception stops reading; it is shown, and the stops
                 // in the grid stay as they were.
                 List<GradientColorItem> colors = [];
-                colors.Clear();
                 try
                 {
                     string firstLine;
@@ -1024,8 +1023,6 @@ public partial class FrmGradientColor : Form
                 // and xsd declarations to the root.
                 ns.Add(string.Empty, string.Empty);
 
-                var attrsOverride = new XmlAttributeOverrides();
-                var attrs = new XmlAttributes();
                 var ser = new XmlSerializer(typeof(List<GradientColorItem>));
                 ser.Serialize(writer, items.ToList(), ns);
             }
@@ -1042,8 +1039,7 @@ public partial class FrmGradientColor : Form
     /// </summary>
     private void tsbtnAddDefaultTemplate_Click(object sender, EventArgs e)
     {
-        List<GradientColorTemplate> templates = null;
-        templates = GradientColorManager.CreateDefaultTemplate();
+        var templates = GradientColorManager.CreateDefaultTemplate();
         var bindings = dgvTemplates.DataSource as BindingList<GradientColorTemplate>;
         if (bindings != null)
         {
@@ -1076,8 +1072,7 @@ public partial class FrmGradientColor : Form
 
     private void dgvColors_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
     {
-        var cellStyle = e.CellStyle;
-        cellStyle.BackColor = Color.Aquamarine;
+        e.CellStyle.BackColor = Color.Aquamarine;
     }
 
     private bool isTemplateChanged = false;

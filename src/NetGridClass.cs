@@ -306,7 +306,7 @@ namespace EltaVik.SigmaDrawerStyle
             // 1.
             data.blackOutterBorder = (int)BlackOutterBorder;
             data.borderColorR = BorderColor.R;
-            data.borderColorG = BorderColor.G; ;
+            data.borderColorG = BorderColor.G;
             data.borderColorB = BorderColor.B;
             data.borderThickness = BorderThickness;
             data.left = CoordRange.Left;
@@ -314,7 +314,7 @@ namespace EltaVik.SigmaDrawerStyle
             data.right = CoordRange.Right;
             data.bottom = CoordRange.Bottom;
             data.gridColorR = GridColor.R;
-            data.gridColorG = GridColor.G; ;
+            data.gridColorG = GridColor.G;
             data.gridColorB = GridColor.B;
             data.isShowOutBorder = (int)OuterBorder;
             data.notatioinMode = (int)NotatioinMode;
@@ -526,7 +526,6 @@ namespace EltaVik.SigmaDrawerStyle
 
         public string SerialXml()
         {
-            string sXmlString = "";
             System.Xml.XmlWriterSettings oSettings = new System.Xml.XmlWriterSettings();
             oSettings.Indent = true;
             oSettings.IndentChars = "    ";
@@ -552,8 +551,7 @@ namespace EltaVik.SigmaDrawerStyle
             // The using block has already disposed and flushed the writer, so the stream now holds
             // the whole document. Reading it inside the block could miss buffered output. The same
             // encoding as the writer is used, so the text decodes as it was written.
-            sXmlString = System.Text.Encoding.Default.GetString(oMStream.ToArray()).TrimStart('\uFEFF');
-            return sXmlString;
+            return System.Text.Encoding.Default.GetString(oMStream.ToArray()).TrimStart('\uFEFF');
         }
     }
 
@@ -973,8 +971,7 @@ namespace EltaVik.SigmaDrawerStyle
                 fontStyle |= System.Drawing.FontStyle.Strikeout;
             }
             //generate font and return
-            System.Drawing.Font myFont = new System.Drawing.Font(fontEx.FontName ?? "宋体", fontEx.Height / 2.8f, fontStyle);
-            return myFont;
+            return new System.Drawing.Font(fontEx.FontName ?? "宋体", fontEx.Height / 2.8f, fontStyle);
         }
 
         /// <summary>
@@ -1144,7 +1141,6 @@ namespace EltaVik.SigmaDrawerStyle
 
         public string SerialXml()
         {
-            string sXmlString = "";
             System.Xml.XmlWriterSettings oSettings = new System.Xml.XmlWriterSettings();
             oSettings.Indent = true;
             oSettings.IndentChars = "    ";
@@ -1163,8 +1159,7 @@ namespace EltaVik.SigmaDrawerStyle
                 oSerializer.Serialize(oWriter, this, oNS);
             }
             // Decoding happens after the using block, once the writer has been flushed.
-            sXmlString = System.Text.Encoding.Default.GetString(oMStream.ToArray()).TrimStart('\uFEFF');
-            return sXmlString;
+            return System.Text.Encoding.Default.GetString(oMStream.ToArray()).TrimStart('\uFEFF');
         }
     }
 

@@ -82,8 +82,8 @@ namespace EltaVik.SigmaDrawerStyle
         {
             this.xCoord = data.x;
             this.yCoord = data.y;
-            this.scale = (double)data.ScaleLength;
-            this.scaleHeight = (double)data.ScaleHeight;
+            this.scale = data.ScaleLength;
+            this.scaleHeight = data.ScaleHeight;
             this.showMode = (SHOWMODE)data.ViewMode;
             UnitConverter uc = new UnitConverter();
             this.proportionUnit = (string)uc.ConvertFrom(data.Unit);

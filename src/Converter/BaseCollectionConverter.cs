@@ -27,9 +27,7 @@ namespace EltaVik.SigmaDrawerStyle.Converter
 
                 for (int i = 0; i < list.Count; i++)
                 {
-                    var item = list[i];
-                    var expandableCollectionPropertyDescriptor = new ExpandableCollectionPropertyDescriptor(list, i);
-                    props.Add(expandableCollectionPropertyDescriptor);
+                    props.Add(new ExpandableCollectionPropertyDescriptor(list, i));
                 }
 
                 // Sorting by Index keeps rows in list order whatever order the grid's default sort

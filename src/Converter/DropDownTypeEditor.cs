@@ -41,9 +41,8 @@ namespace EltaVik.SigmaDrawerStyle.Converter
         {
             editorService = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
 
-            var isDropdownPropertyWrapper = value is DropdownPropertyWrapper;
             // Other value types are returned untouched without opening a list.
-            if (!isDropdownPropertyWrapper)
+            if (!(value is DropdownPropertyWrapper))
             {
                 return value;
             }

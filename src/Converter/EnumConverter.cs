@@ -84,9 +84,7 @@ namespace EltaVik.SigmaDrawerStyle.Converter
                 // looking up the label.
                 if (value is int v)
                 {
-                    var intValue = v;
-
-                    var tValue = (T)Enum.ToObject(typeof(T), intValue);
+                    var tValue = (T)Enum.ToObject(typeof(T), v);
 
                     if (GetMap().ContainsKey(tValue))
                     {
@@ -96,10 +94,9 @@ namespace EltaVik.SigmaDrawerStyle.Converter
                 // Values missing from the table fall through to the base converter's text.
                 if (value is T converted)
                 {
-                    var tValue = converted;
-                    if (GetMap().ContainsKey(tValue))
+                    if (GetMap().ContainsKey(converted))
                     {
-                        return GetMap()[tValue];
+                        return GetMap()[converted];
                     }
                 }
             }
