@@ -396,7 +396,7 @@ public partial class FrmGradientColor : Form
         await applyColors();
     }
 
-    private void ApplyColorTemplate(bool regeneralZ = false)
+    private void ApplyColorTemplate(bool regenerateZ = false)
     {
         if (dgvTemplates.SelectedRows.Count == 0)
         {
@@ -407,8 +407,8 @@ public partial class FrmGradientColor : Form
         // text boxes have not been validated yet.
         WriteBindingValue();
         var selectedRowIndex = dgvTemplates.SelectedRows[0].Index;
-        var bingding = dgvTemplates.DataSource as IBindingList;
-        var item = bingding[selectedRowIndex] as GradientColorTemplate;
+        var templates = dgvTemplates.DataSource as IBindingList;
+        var item = templates[selectedRowIndex] as GradientColorTemplate;
 
         dgvColors.Rows.Clear();
         dgvColors.DataSource = null;
@@ -417,7 +417,7 @@ public partial class FrmGradientColor : Form
         EffectColors = item.Items.Select(item => item.Clone()).ToList();
         IBindingList binding = new BindingList<GradientColorItem>(EffectColors);
         dgvColors.DataSource = binding;
-        if (regeneralZ)
+        if (regenerateZ)
         {
             generateZ();
         }
@@ -442,10 +442,10 @@ public partial class FrmGradientColor : Form
     private void btnOk_Click(object sender, EventArgs e)
     {
         dgvColors.EndEdit();
-        var _binding = dgvColors.DataSource as IBindingList;
+        var binding = dgvColors.DataSource as IBindingList;
         // EndEdit commits a cell still being edited before the result is read. ToList then gives
         // the caller a list that later grid changes cannot touch.
-        EffectColors = _binding == null ? [] : ((Collection<GradientColorItem>)_binding).ToList();
+        EffectColors = binding == null ? [] : ((Collection<GradientColorItem>)binding).ToList();
         DialogResult = DialogResult.OK;
         Close();
     }

@@ -131,16 +131,16 @@ namespace EltaVik.SigmaDrawerStyle.Converter
         }
 
         /// <summary>
-        /// Orders rows by ascending Index; despite the name it does not sort descending.
+        /// Orders the descriptor rows by ascending Index.
         /// </summary>
         public class DescComparer : IComparer
         {
             public int Compare(object x, object y)
             {
-                var firstIndex = x as ExpandableCollectionPropertyDescriptor;
-                var secondIndex = y as ExpandableCollectionPropertyDescriptor;
+                var first = x as ExpandableCollectionPropertyDescriptor;
+                var second = y as ExpandableCollectionPropertyDescriptor;
 
-                return firstIndex.Index.CompareTo(secondIndex.Index);
+                return first.Index.CompareTo(second.Index);
             }
         }
     }

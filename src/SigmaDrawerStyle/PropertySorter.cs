@@ -44,7 +44,7 @@ namespace SigmaDrawerStyle
             List<PropertyOrderPair> tbOrderPairs = new List<PropertyOrderPair>();
             List<string> tbCategoryNames = new List<string>();
             List<string> tbGroupNames = new List<string>();
-            List<string> htbSeperators = new List<string>();
+            List<string> tbPlainCategories = new List<string>();
             foreach (System.ComponentModel.PropertyDescriptor tbPropertyDescriptorTmp in tbPropertyDescriptors)
             {
                 // A property without PropertyOrderAttribute gets order 0 in the pair list.
@@ -64,19 +64,19 @@ namespace SigmaDrawerStyle
                 {
                     tbCategoryNames.Add(tbCategory);
                     // A category containing a tab counts as a sub-group. Every other category goes
-                    // to htbSeperators.
+                    // to tbPlainCategories.
                     if (tbCategory.IndexOf('\t') >= 0)
                         tbGroupNames.Add(tbCategory);
                     else
-                        htbSeperators.Add(tbCategory);
+                        tbPlainCategories.Add(tbCategory);
                 }
             }
 
             List<string> tbOrderedCategories = new List<string>();
-            List<string> tbHtbSeperators = new List<string>();
+            List<string> tbOrderedPlainCategories = new List<string>();
             // Categories are only renamed when there is more than one category without a tab.
             // Otherwise every name is kept exactly as it is.
-            if (htbSeperators.Count > 1)
+            if (tbPlainCategories.Count > 1)
             {
                 char tbAddChar = '\u200B';
                 tbGroupNames.Sort();
@@ -93,11 +93,11 @@ namespace SigmaDrawerStyle
                     tbGroupName = tbGroupName.PadLeft(tbGroupName.Length + tbCategoryNames.Count - i - 1, tbAddChar);
                     tbOrderedCategories.Add(tbGroupName);
                 }
-                for (int j = 0; j < htbSeperators.Count; j++)
+                for (int j = 0; j < tbPlainCategories.Count; j++)
                 {
-                    string tbSeperator = htbSeperators[j];
-                    tbSeperator = tbSeperator.PadLeft(tbSeperator.Length + tbCategoryNames.Count - tbGroupNames.Count - j - 1, tbAddChar);
-                    tbHtbSeperators.Add(tbSeperator);
+                    string tbPlainCategory = tbPlainCategories[j];
+                    tbPlainCategory = tbPlainCategory.PadLeft(tbPlainCategory.Length + tbCategoryNames.Count - tbGroupNames.Count - j - 1, tbAddChar);
+                    tbOrderedPlainCategories.Add(tbPlainCategory);
                 }
             }
 
@@ -105,7 +105,7 @@ namespace SigmaDrawerStyle
             foreach (System.ComponentModel.PropertyDescriptor tbPropertyDescriptorTmp in tbPropertyDescriptors)
             {
                 var tbCategory = tbPropertyDescriptorTmp.Category;
-                if (htbSeperators.Count > 1)
+                if (tbPlainCategories.Count > 1)
                 {
                     // The lookup uses the original category text, and the index is valid because
                     // tbOrderedCategories was filled in the same order as the sorted tbGroupNames.
@@ -114,9 +114,9 @@ namespace SigmaDrawerStyle
                         tbCategory = tbOrderedCategories[tbIndex];
                     else
                     {
-                        tbIndex = htbSeperators.IndexOf(tbCategory);
+                        tbIndex = tbPlainCategories.IndexOf(tbCategory);
                         if (tbIndex >= 0)
-                            tbCategory = tbHtbSeperators[tbIndex];
+                            tbCategory = tbOrderedPlainCategories[tbIndex];
                     }
                 }
                 // 创建新的属性描述符并替换 Category 值（CreateProperty 要求非 null 的特性数组）
