@@ -112,23 +112,23 @@ namespace EltaVik.SigmaDrawerStyle
             // first match wins and PLINE_ZERO comes before all the others.
             get
             {
-                if (this.hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_ZERO))
+                if (this.hasLineType(LineType.PLINE_ZERO))
                 {
                     return CurveLineType.Default;
                 }
-                else if (this.hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_NODRAW))
+                else if (this.hasLineType(LineType.PLINE_NODRAW))
                 {
                     return CurveLineType.NoDraw;
                 }
-                else if (this.hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_CLOSE))
+                else if (this.hasLineType(LineType.PLINE_CLOSE))
                 {
                     return CurveLineType.Close;
                 }
-                else if (this.hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_OFFSET))
+                else if (this.hasLineType(LineType.PLINE_OFFSET))
                 {
                     return CurveLineType.Offset;
                 }
-                else if (this.hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_WAVE))
+                else if (this.hasLineType(LineType.PLINE_WAVE))
                 {
                     return CurveLineType.Wave;
                 }
@@ -139,36 +139,36 @@ namespace EltaVik.SigmaDrawerStyle
             // line types after a write from the grid.
             set
             {
-                this.clearLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_ZERO);
-                this.clearLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_NODRAW);
-                this.clearLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_CLOSE);
-                this.clearLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_OFFSET);
-                this.clearLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_WAVE);
+                this.clearLineType(LineType.PLINE_ZERO);
+                this.clearLineType(LineType.PLINE_NODRAW);
+                this.clearLineType(LineType.PLINE_CLOSE);
+                this.clearLineType(LineType.PLINE_OFFSET);
+                this.clearLineType(LineType.PLINE_WAVE);
 
                 if (value == CurveLineType.Default)
                 {
-                    this.setLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_ZERO);
+                    this.setLineType(LineType.PLINE_ZERO);
                 }
                 else if (value == CurveLineType.NoDraw)
                 {
-                    this.setLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_NODRAW);
+                    this.setLineType(LineType.PLINE_NODRAW);
                 }
                 else if (value == CurveLineType.Close)
                 {
-                    this.setLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_CLOSE);
+                    this.setLineType(LineType.PLINE_CLOSE);
                 }
                 else if (value == CurveLineType.Offset)
                 {
-                    this.setLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_OFFSET);
+                    this.setLineType(LineType.PLINE_OFFSET);
                 }
                 else if (value == CurveLineType.Wave)
                 {
-                    this.setLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_WAVE);
+                    this.setLineType(LineType.PLINE_WAVE);
                 }
                 else
                 {
                     // 兜底
-                    this.setLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_ZERO);
+                    this.setLineType(LineType.PLINE_ZERO);
                 }
             }
         }
@@ -217,16 +217,16 @@ namespace EltaVik.SigmaDrawerStyle
         {
             // Only the PLINE_SMOOTH_HEAD bit is used: a set bit shows as a round cap and a clear
             // bit as a square cap.
-            get => hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_SMOOTH_HEAD) ? CurveCap.Round : CurveCap.Square;
+            get => hasLineType(LineType.PLINE_SMOOTH_HEAD) ? CurveCap.Round : CurveCap.Square;
             set
             {
                 if (value == CurveCap.Round)
                 {
-                    this.setLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_SMOOTH_HEAD);
+                    this.setLineType(LineType.PLINE_SMOOTH_HEAD);
                 }
                 else
                 {
-                    this.clearLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_SMOOTH_HEAD);
+                    this.clearLineType(LineType.PLINE_SMOOTH_HEAD);
                 }
             }
         }
@@ -245,11 +245,11 @@ namespace EltaVik.SigmaDrawerStyle
             // flags, then sets at most one, and None leaves both cleared.
             get
             {
-                if (this.hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_BEZIER))
+                if (this.hasLineType(LineType.PLINE_BEZIER))
                 {
                     return CurveSmoothness.Bezier;
                 }
-                else if (this.hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_SPLINE))
+                else if (this.hasLineType(LineType.PLINE_SPLINE))
                 {
                     return CurveSmoothness.Spline;
                 }
@@ -258,16 +258,16 @@ namespace EltaVik.SigmaDrawerStyle
             }
             set
             {
-                this.clearLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_BEZIER);
-                this.clearLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_SPLINE);
+                this.clearLineType(LineType.PLINE_BEZIER);
+                this.clearLineType(LineType.PLINE_SPLINE);
 
                 if (value == CurveSmoothness.Bezier)
                 {
-                    this.setLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_BEZIER);
+                    this.setLineType(LineType.PLINE_BEZIER);
                 }
                 else if (value == CurveSmoothness.Spline)
                 {
-                    this.setLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_SPLINE);
+                    this.setLineType(LineType.PLINE_SPLINE);
                 }
             }
         }
@@ -286,11 +286,11 @@ namespace EltaVik.SigmaDrawerStyle
             // bits are set.
             get
             {
-                if (this.hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_TRANSPARENT_VALUE))
+                if (this.hasLineType(LineType.PLINE_TRANSPARENT_VALUE))
                 {
                     return CurveAlphaMode.Transparent;
                 }
-                else if (this.hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_TRANSPARENT))
+                else if (this.hasLineType(LineType.PLINE_TRANSPARENT))
                 {
                     return CurveAlphaMode.Alphand;
                 }
@@ -299,16 +299,16 @@ namespace EltaVik.SigmaDrawerStyle
             }
             set
             {
-                this.clearLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_TRANSPARENT);
-                this.clearLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_TRANSPARENT_VALUE);
+                this.clearLineType(LineType.PLINE_TRANSPARENT);
+                this.clearLineType(LineType.PLINE_TRANSPARENT_VALUE);
 
                 if (value == CurveAlphaMode.Alphand)
                 {
-                    this.setLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_TRANSPARENT);
+                    this.setLineType(LineType.PLINE_TRANSPARENT);
                 }
                 else if (value == CurveAlphaMode.Transparent)
                 {
-                    this.setLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_TRANSPARENT_VALUE);
+                    this.setLineType(LineType.PLINE_TRANSPARENT_VALUE);
                 }
             }
         }
@@ -323,16 +323,16 @@ namespace EltaVik.SigmaDrawerStyle
         [TypeConverter(typeof(Converter.YesNoConverter))]
         public bool IsFill
         {
-            get => hasLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_SOLID);
+            get => hasLineType(LineType.PLINE_SOLID);
             set
             {
                 if (value)
                 {
-                    this.setLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_SOLID);
+                    this.setLineType(LineType.PLINE_SOLID);
                 }
                 else
                 {
-                    this.clearLineType(EltaVik.SigmaDrawerStyle.LineType.PLINE_SOLID);
+                    this.clearLineType(LineType.PLINE_SOLID);
                 }
             }
         }

@@ -9,9 +9,7 @@ public partial class GradientColorManager
     /// or removed shifts every later stop and moves the last one off z2 unless the divisor 255 is
     /// changed to match.
     /// </summary>
-    private
-    static void
-    CreateMeshDefault( GradientColorTemplate template, double z1, double z2 )
+    private static void CreateMeshDefault( GradientColorTemplate template, double z1, double z2 )
     {
         // The range is set on the template before the stops are rebuilt, so the template's range
         // and the stop values come from the same z1 and z2.

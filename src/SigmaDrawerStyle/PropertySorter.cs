@@ -12,9 +12,9 @@ namespace SigmaDrawerStyle
         /// <summary>
         /// 全局类型与属性描述缓存
         /// </summary>
-        public static Dictionary<System.Type, System.ComponentModel.PropertyDescriptorCollection> GlobalPropertyDescriptor = new Dictionary<System.Type, System.ComponentModel.PropertyDescriptorCollection>();
+        public static Dictionary<System.Type, PropertyDescriptorCollection> GlobalPropertyDescriptor = new Dictionary<System.Type, PropertyDescriptorCollection>();
 
-        public override bool GetPropertiesSupported(System.ComponentModel.ITypeDescriptorContext context) => true;
+        public override bool GetPropertiesSupported(ITypeDescriptorContext context) => true;
 
         /// <summary>
         /// 重写 GetProperties 以按 PropertyOrderAttribute 排序。
@@ -23,16 +23,16 @@ namespace SigmaDrawerStyle
         /// <param name="value">属性值对象</param>
         /// <param name="attributes">附加特性</param>
         /// <returns>排序后的 PropertyDescriptorCollection</returns>
-        public override System.ComponentModel.PropertyDescriptorCollection GetProperties(System.ComponentModel.ITypeDescriptorContext context, object value, Attribute[] attributes)
+        public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
         {
             // 先取得原始属性描述
-            System.ComponentModel.PropertyDescriptorCollection tbPropertyDescriptors = System.ComponentModel.TypeDescriptor.GetProperties(value, attributes);
+            PropertyDescriptorCollection tbPropertyDescriptors = TypeDescriptor.GetProperties(value, attributes);
 
             // 读取对象的 RulerDataStyle 属性值
             int iCutMethod = -1;
             // RulerDataStyle is read through its descriptor, so any object without that property
             // keeps iCutMethod at -1 and RulerNumber stays editable.
-            System.ComponentModel.PropertyDescriptor tbPropertyDescriptor = tbPropertyDescriptors["RulerDataStyle"];
+            PropertyDescriptor tbPropertyDescriptor = tbPropertyDescriptors["RulerDataStyle"];
             if (tbPropertyDescriptor != null)
             {
                 object objValue = tbPropertyDescriptor.GetValue(value);
@@ -45,7 +45,7 @@ namespace SigmaDrawerStyle
             List<string> tbCategoryNames = new List<string>();
             List<string> tbGroupNames = new List<string>();
             List<string> tbPlainCategories = new List<string>();
-            foreach (System.ComponentModel.PropertyDescriptor tbPropertyDescriptorTmp in tbPropertyDescriptors)
+            foreach (PropertyDescriptor tbPropertyDescriptorTmp in tbPropertyDescriptors)
             {
                 // A property without PropertyOrderAttribute gets order 0 in the pair list.
                 var tbOrder = tbPropertyDescriptorTmp.Attributes[typeof(PropertyOrderAttribute)];
@@ -102,7 +102,7 @@ namespace SigmaDrawerStyle
             }
 
             List<PropertyDescriptor> orderedProperties = new List<PropertyDescriptor>();
-            foreach (System.ComponentModel.PropertyDescriptor tbPropertyDescriptorTmp in tbPropertyDescriptors)
+            foreach (PropertyDescriptor tbPropertyDescriptorTmp in tbPropertyDescriptors)
             {
                 var tbCategory = tbPropertyDescriptorTmp.Category;
                 if (tbPlainCategories.Count > 1)
@@ -138,13 +138,13 @@ namespace SigmaDrawerStyle
                 if (tbPropertyDescriptorTmp.Name == "RulerNumber" && (iCutMethod == 1 || iCutMethod == 2))
                 {
                     // 先移除已有的 ReadOnlyAttribute（如果存在），再添加只读特性以确保设置为只读
-                    tbNewAttributes.RemoveAll(a => a is System.ComponentModel.ReadOnlyAttribute);
+                    tbNewAttributes.RemoveAll(a => a is ReadOnlyAttribute);
                     // ReadOnly(true) is only added when RulerDataStyle is 1 or 2. Any other value
                     // leaves RulerNumber as its own attributes declare.
-                    tbNewAttributes.Add(new System.ComponentModel.ReadOnlyAttribute(true));
+                    tbNewAttributes.Add(new ReadOnlyAttribute(true));
                 }
 
-                orderedProperties.Add(System.ComponentModel.TypeDescriptor.CreateProperty(
+                orderedProperties.Add(TypeDescriptor.CreateProperty(
                     tbPropertyDescriptorTmp.ComponentType,
                     tbPropertyDescriptorTmp,
                     tbNewAttributes.ToArray()));
@@ -161,7 +161,7 @@ namespace SigmaDrawerStyle
             }
 
             // 构造新的自定义排序后的描述器集合并应用名字顺序
-            System.ComponentModel.PropertyDescriptorCollection pdc = new System.ComponentModel.PropertyDescriptorCollection(orderedProperties.ToArray(), true);
+            PropertyDescriptorCollection pdc = new PropertyDescriptorCollection(orderedProperties.ToArray(), true);
             // Sort(string[]) places the named properties first, in the given order.
             return pdc.Sort(ptbNames);
         }
