@@ -31,7 +31,7 @@ public class ColorTemplateTests : IDisposable
     }
 
     [Fact]
-    public void J8_TemplatesAreAddedAppliedDeletedAndSavedOnClose()
+    public void TemplatesAreAddedAppliedDeletedAndSavedOnClose()
     {
         var form = Open(Red, Blue);
         var start = Templates(form).Count;
@@ -114,7 +114,7 @@ public class ColorTemplateTests : IDisposable
     }
 
     [Fact]
-    public void J9_ColourFilesLoadAndSave()
+    public void ColourFilesLoadAndSave()
     {
         using var form = Open(Red, Blue);
         var cf = Path.Combine(folder, "mesh.cf");

@@ -15,7 +15,7 @@ public class ColumnTests
     }
 
     [Fact]
-    public void J10_ColumnsPaintTheirValuesAndCommitEdits()
+    public void ColumnsPaintTheirValuesAndCommitEdits()
     {
         using var form = new Form { ClientSize = new Size(400, 200) };
         var grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false };

@@ -10,7 +10,7 @@ public class ConverterTests
     static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
 
     [Fact]
-    public void J14_ConvertersAndHelpersForCallers()
+    public void ConvertersAndHelpersForCallers()
     {
         var location = new CurveLocation();
         var intRow = TypeDescriptor.GetProperties(location)["CurveType"];

@@ -13,7 +13,7 @@ public class CurveStyleTests
     ];
 
     [Fact]
-    public void J3_EveryPartsRowsReadAndWriteTheirBitsAndFields()
+    public void EveryPartsRowsReadAndWriteTheirBitsAndFields()
     {
         var parts = AllParts();
         foreach (var part in parts)
@@ -115,7 +115,7 @@ public class CurveStyleTests
     }
 
     [Fact]
-    public void J4_ACurveStyleOfSeveralPartsRoundTrips()
+    public void ACurveStyleOfSeveralPartsRoundTrips()
     {
         var curve = new DrawerCurveStyle { Name = "断层线" };
         var property = new CurveProperty();

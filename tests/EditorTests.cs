@@ -16,7 +16,7 @@ public class EditorTests : IDisposable
     static void Press(Form form, string text) => Dialogs.Controls(form).OfType<Button>().First(b => b.Text == text).PerformClick();
 
     [Fact]
-    public void J11_EditorsOpenTheirDialogsAndGiveBackTheChoice()
+    public void EditorsOpenTheirDialogsAndGiveBackTheChoice()
     {
         var style = new DrawerPointStyle();
         Dialogs.Pick(Color.FromArgb(0, 255, 0));

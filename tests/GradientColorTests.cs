@@ -21,7 +21,7 @@ public class GradientColorTests
         control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, [new MouseEventArgs(button, clicks, x, y, 0)]);
 
     [Fact]
-    public void J7_TheStopTableEditsTheStopsThatOkReturns()
+    public void TheStopTableEditsTheStopsThatOkReturns()
     {
         using var form = Open(Stop(0, Color.Red), Stop(100, Color.Blue));
 

@@ -5,7 +5,7 @@ namespace EltaVik.SigmaDrawerStyle.Tests;
 public class PointStyleTests
 {
     [Fact]
-    public void J1_RowsComeInOrderReadAndEveryEditLandsInTheSerializedMembers()
+    public void RowsComeInOrderReadAndEveryEditLandsInTheSerializedMembers()
     {
         var style = new DrawerPointStyle();
 
@@ -50,7 +50,7 @@ public class PointStyleTests
     }
 
     [Fact]
-    public void J2_SerialXmlDeserialXmlAndCloneGiveBackAnEqualStyle()
+    public void SerialXmlDeserialXmlAndCloneGiveBackAnEqualStyle()
     {
         var style = new DrawerPointStyle { Name = "井点" };
         Grid.Type(style, "TextAngle", "30");

@@ -29,7 +29,7 @@ public class Calls : IProportionPropertyChange, IRectangularCSGridPropertyChange
 public class SheetTests
 {
     [Fact]
-    public void J5_ScaleBarEditsCallTheCallerAndTravelThroughTheRecord()
+    public void ScaleBarEditsCallTheCallerAndTravelThroughTheRecord()
     {
         var calls = new Calls();
         var bar = new ProportionProperty(calls);
@@ -77,7 +77,7 @@ public class SheetTests
     }
 
     [Fact]
-    public void J6_GridsNotifyOnEachEditAndTravelThroughTheRecord()
+    public void GridsNotifyOnEachEditAndTravelThroughTheRecord()
     {
         var calls = new Calls();
         var grid = new RectangularCSGridProperty(calls);
@@ -120,7 +120,7 @@ public class SheetTests
     }
 
     [Fact]
-    public void J12_ImportSheetsOfferTheColumnsAndWriteXml()
+    public void ImportSheetsOfferTheColumnsAndWriteXml()
     {
         IPropertyFileImport[] sheets =
         [
@@ -151,7 +151,7 @@ public class SheetTests
     }
 
     [Fact]
-    public void J13_OtherSheetsReadAndWrite()
+    public void OtherSheetsReadAndWrite()
     {
         var contour = new ContourProperty(new Calls());
         Assert.Equal("-5,250", Grid.Text(contour, "ZValueRange"));
