@@ -125,8 +125,7 @@ namespace EltaVik.SigmaDrawerStyle
                 string htmlColor = "#" + htmlR + htmlG + htmlB;
 
                 //converting numeric string into darwing color
-                Color newcolor = ColorTranslator.FromHtml(htmlColor);
-                return newcolor;
+                return ColorTranslator.FromHtml(htmlColor);
             }
             else return Color.Black;
         }

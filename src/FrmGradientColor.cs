@@ -1085,7 +1085,7 @@ public partial class FrmGradientColor : Form
     {
         var bindings = dgvTemplates.DataSource as IBindingList;
         var template = new GradientColorTemplate();
-        template.Name = GetNewTemplateIndex();
+        template.Name = GetNewTemplateName();
         var items = dgvColors.DataSource as BindingList<GradientColorItem>;
         var dataItems = items.ToList();
         foreach (var item in dataItems)
@@ -1105,7 +1105,7 @@ public partial class FrmGradientColor : Form
     /// templateIndex only grows and is kept across calls. The method recurses until a name is free;
     /// for example, with 模版1 and 模版2 present it returns 模版3.
     /// </summary>
-    private string GetNewTemplateIndex()
+    private string GetNewTemplateName()
     {
         var strName = $"模版{templateIndex}";
         var bindings = dgvTemplates.DataSource as BindingList<GradientColorTemplate>;
@@ -1113,7 +1113,7 @@ public partial class FrmGradientColor : Form
         if (result != null)
         {
             templateIndex++;
-            return GetNewTemplateIndex();
+            return GetNewTemplateName();
         }
 
         return strName;
